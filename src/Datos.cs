@@ -41,7 +41,7 @@ namespace Facturador
         public static async Task<Dictionary<string, decimal>> ObtenerTipoCambioAsync()
         {
 
-            string url = "https://api.hacienda.go.cr/indicadores/tc/dolar";
+            string url = direccionAPI + "/indicadores/tc/dolar";
 
             HttpClient client = new HttpClient();
             // Because .Result waits for the whole response body, the returned task is already
@@ -472,7 +472,11 @@ namespace Facturador
         /// </summary>
         public static Configuracion configuracion = leerConfiguracion();
         public static string version = "1.0.2";
-        public static string direccionIP = "servidor.example";
+        public static string direccionIP = Environment.GetEnvironmentVariable("GALRIVAN_SERVIDOR") ?? "servidor.example";
+        /// <summary>
+        /// Base address of the tax authority's public lookups.
+        /// </summary>
+        public static string direccionAPI = Environment.GetEnvironmentVariable("GALRIVAN_API") ?? "https://api.hacienda.go.cr";
         public static int puerto = 3500;
         /// <summary>
         /// Starts at zero.

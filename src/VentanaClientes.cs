@@ -214,7 +214,7 @@ namespace Facturador
             if (string.IsNullOrWhiteSpace(textIdentificacion.Text)) return;
             try
             {
-                string url = $"https://api.hacienda.go.cr/fe/ae?identificacion={textIdentificacion.Text}";
+                string url = $"{Datos.direccionAPI}/fe/ae?identificacion={textIdentificacion.Text}";
                 // Each lookup creates and disposes its own HttpClient, so no connection state
                 // carries over between lookups.
                 using (HttpClient client = new HttpClient())

@@ -1447,7 +1447,7 @@ namespace Facturador
         {
             if (string.IsNullOrWhiteSpace(textIdentificacion.Text)) return;
 
-            var url = "https://api.hacienda.go.cr/fe/ae?identificacion=" + textIdentificacion.Text;
+            var url = Datos.direccionAPI + "/fe/ae?identificacion=" + textIdentificacion.Text;
 
             try
             {

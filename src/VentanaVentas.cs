@@ -653,7 +653,7 @@ namespace Facturador
 
             #region Recibe la identificación del cliente/empresa de la entrada
 
-            string identificacinReceptor = "https://api.hacienda.go.cr/fe/ae?identificacion=" + comboBoxIdentificacionReceptor.Text;
+            string identificacinReceptor = Datos.direccionAPI + "/fe/ae?identificacion=" + comboBoxIdentificacionReceptor.Text;
 
             #endregion
 

@@ -1,0 +1,29 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Facturador;
+using Xunit;
+
+namespace GalriVan.Tests
+{
+    public class ProgramaTests
+    {
+        [Fact]
+        public void NuevoUsuarioAbreLaVentanaPrincipalEnLaConfiguracion()
+        {
+            Ui.Ejecutar(() =>
+            {
+                Entorno.Limpiar();
+                using (var dialogos = new Dialogos())
+                {
+                    _InterfaceCentral central = Flujo.NuevoUsuario();
+                    Assert.True(central.Visible);
+                    Panel principal = Ui.Control<Panel>(central, "panelPrincipal");
+                    Assert.Equal("panelConfiguracion", principal.Controls.Cast<Control>().Single().Name);
+                    Assert.True(dialogos.Hay("Bienvenido"));
+                    Flujo.Cerrar();
+                }
+            });
+        }
+    }
+}
