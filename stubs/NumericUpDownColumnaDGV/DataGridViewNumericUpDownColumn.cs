@@ -42,8 +42,9 @@ namespace NumericUpDownColumnaDGV
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // The text box cell's own setup expects a TextBox editor, so only the style is applied.
             var control = (NumericUpDownEditingControl)DataGridView.EditingControl;
+            control.ApplyCellStyleToEditingControl(dataGridViewCellStyle);
             control.DecimalPlaces = DecimalPlaces;
             control.Minimum = Minimum;
             control.Maximum = Maximum;

@@ -64,6 +64,102 @@ namespace GalriVan.Tests
             return Application.OpenForms.OfType<_InterfaceCentral>().LastOrDefault();
         }
 
+        /// <summary>Hosts a menu screen in the main window and returns its panel.</summary>
+        public static Panel Pantalla(_InterfaceCentral central, string boton, string panel)
+        {
+            Ui.Control<Button>(central, boton).PerformClick();
+            return Ui.Control<Panel>(central, panel);
+        }
+
+        /// <summary>Adds a client through the Clientes screen; the lookup fills its name and activity.</summary>
+        public static void AgregarCliente(_InterfaceCentral central, string identificacion)
+        {
+            Panel p = Pantalla(central, "buttonClientes", "panelClientes");
+            if (Datos.dataTableClientes.Rows.Cast<System.Data.DataRow>().Any(r => (string)r["Identificacion"] == identificacion)) return;
+            TextBox id = Ui.Control<TextBox>(p, "textIdentificacion");
+            id.Text = identificacion;
+            Ui.Disparar(id, "OnLeave");
+            Ui.Esperar(() => Ui.Control<ComboBox>(p, "comboBoxActividadCodigo").Items.Count > 0);
+            Ui.Control<ComboBox>(p, "comboBoxProvincia").SelectedIndex = 0;
+            Ui.Control<TextBox>(p, "textOtrasSenas").Text = "Del parque 100 metros al norte";
+            Ui.Control<TextBox>(p, "textTelefono").Text = "24445555";
+            Ui.Control<TextBox>(p, "textCelular").Text = "87776666";
+            Ui.Control<TextBox>(p, "textEmail").Text = "cliente" + identificacion + "@correo.example";
+            Ui.Control<Button>(p, "buttonAgregarCliente").PerformClick();
+        }
+
+        /// <summary>Adds a product at 13% VAT through the Productos screen.</summary>
+        public static void AgregarProducto(_InterfaceCentral central, string codigo, string descripcion, string precio)
+        {
+            Panel p = Pantalla(central, "buttonProductos", "panelProductos");
+            if (Datos.dataTableProductos.Rows.Cast<System.Data.DataRow>().Any(r => (string)r["Codigo"] == codigo)) return;
+            Ui.Control<TextBox>(p, "textCodigoCabys").Text = "4321000000100";
+            Ui.Control<TextBox>(p, "textBoxDescripcionCabys").Text = "Computadoras portátiles";
+            Ui.Control<TextBox>(p, "textBoxCodigo").Text = codigo;
+            Ui.Control<TextBox>(p, "textDescripcion").Text = descripcion;
+            TextBox textPrecio = Ui.Control<TextBox>(p, "textPrecioUnitario");
+            textPrecio.Text = precio;
+            Ui.Disparar(textPrecio, "OnLeave");
+            Ui.Control<Button>(p, "buttonAgregarProducto").PerformClick();
+        }
+
+        public const string Cliente = "204440555";
+        public const string Producto = "Portátil de oficina";
+
+        /// <summary>
+        /// Logs in as the registered company with a client and a product, and fills an invoice to
+        /// that client on the given sales panel: one line of the product, quantity typed in the
+        /// grid's number column.
+        /// </summary>
+        public static Panel PrepararVenta(string identificacion, System.Func<_InterfaceCentral, Panel> abrirVentas)
+        {
+            Registrar(identificacion);
+            _InterfaceCentral central = Ingresar(identificacion);
+            AgregarCliente(central, Cliente);
+            AgregarProducto(central, "PC-01", Producto, "250000");
+            Panel p = abrirVentas(central);
+            ComboBox receptor = Ui.Control<ComboBox>(p, "comboBoxNombreReceptor");
+            receptor.SelectedItem = "JUAN MORA CASTRO";
+            Ui.Esperar(() => Ui.Control<ComboBox>(p, "comboBoxActividadReceptor").Items.Count > 0);
+            DataGridView grid = Ui.Control<DataGridView>(p, "dGVFilasFactura");
+            grid.Rows.Add();
+            grid.Rows[0].Cells["TarifaIVA"].Value = Datos.codigoTarifaIVA["08"];
+            Editar(grid, 0, "Descripcion", c => ((ComboBox)c).SelectedItem = Producto);
+            Editar(grid, 0, "Cantidad", c => ((NumericUpDown)c).Value = 2);
+            return p;
+        }
+
+        private static readonly System.Reflection.FieldInfo celdaModificada = typeof(DataGridView)
+            .GetField("isCurrentCellDirty", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+
+        /// <summary>
+        /// Edits one cell the way the user does: enter it, change it, leave it. The grid of Windows
+        /// then marks the cell dirty and raises CurrentCellDirtyStateChanged; Mono's grid never
+        /// does, so that step is raised here.
+        /// </summary>
+        public static void Editar(DataGridView grid, int fila, string columna, System.Action<Control> cambio)
+        {
+            grid.CurrentCell = grid.Rows[fila].Cells[columna];
+            grid.BeginEdit(true);
+            cambio(grid.EditingControl);
+            grid.EndEdit();
+            Modificada(grid);
+        }
+
+        private static void Modificada(DataGridView grid)
+        {
+            celdaModificada.SetValue(grid, true);
+            typeof(DataGridView).GetMethod("OnCurrentCellDirtyStateChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(grid, new object[] { System.EventArgs.Empty });
+            celdaModificada.SetValue(grid, false);
+        }
+
+        public static string Procesar(Panel ventas)
+        {
+            Ui.Control<Button>(ventas, "buttonProcesar").PerformClick();
+            return Ui.Control<Label>(ventas, "labelProceso").Text;
+        }
+
         public static void Cerrar()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
