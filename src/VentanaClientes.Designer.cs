@@ -106,6 +106,7 @@ namespace Facturador
             this.comboBoxActividadDescripcion.Name = "comboBoxActividadDescripcion";
             this.comboBoxActividadDescripcion.Size = new System.Drawing.Size(444, 24);
             this.comboBoxActividadDescripcion.TabIndex = 209;
+            this.comboBoxActividadDescripcion.SelectedIndexChanged += new System.EventHandler(this.comboBoxActividadDescripcion_SelectedIndexChanged);
             // 
             // comboBoxActividadCodigo
             // 

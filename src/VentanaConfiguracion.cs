@@ -200,19 +200,6 @@ namespace Facturador
             // Si se está creando un archivo de configuración nuevo
             if (!File.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Facturador GalriVan", "config", "config.sys")))
             {
-                // PROVINCIAS
-                // Obtener nombres únicos desde la fila "Provincia"
-                HashSet<string> valoresUnicos = new HashSet<string>();
-
-                foreach (DataRow fila in Datos.dataTableZonas.Rows)
-                {
-                    string provincia = fila["Provincia"].ToString().Trim();  // Solo obtenemos la provincia
-                    valoresUnicos.Add(provincia);  // Agregar la provincia al conjunto
-                }
-
-                // Añadir las provincias al combo box
-                comboBoxProvincia.Items.AddRange(valoresUnicos.ToArray());
-
                 // Sucursal, casa, caja y consecutivo y tipos de comprobantes de inicio
                 textBoxSucursalFE.Text = "001";
                 textBoxSucursalTE.Text = "001";
@@ -725,17 +712,6 @@ namespace Facturador
                             string rutaDestino = Path.Combine(carpetaLogos, nombreArchivo);
 
                             File.Copy(rutaOrigen, rutaDestino, true);
-
-                            // Mostrar el nombre del archivo copiado
-                            string[] archivos = Directory.GetFiles(carpetaLogos);
-                            if (archivos.Length > 0)
-                            {
-                                string nombreArchivoMostrado = Path.GetFileName(archivos[0]);
-                                if (textBoxLlave != null)
-                                {
-                                    textBoxLlave.Text = nombreArchivoMostrado;
-                                }
-                            }
                         }
                         catch (Exception ex)
                         {
@@ -1217,7 +1193,6 @@ namespace Facturador
             Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Facturador GalriVan"));
             Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Facturador GalriVan", "config"));
             string textoIngresado = comboBoxTipoIdentificacion.Text.Trim();
-            string clave = Datos.tiposIdentificacion.FirstOrDefault(par => par.Value.Equals(textoIngresado, StringComparison.OrdinalIgnoreCase)).Key;
 
             // Guardar JSON local
 
@@ -1227,7 +1202,7 @@ namespace Facturador
                 Usuario = new Usuario
                 {
                     Identificacion = textIdentificacion.Text,
-                    TipoIdentificacion = clave,
+                    TipoIdentificacion = textoIngresado,
                     Nombre = textNombre.Text,
                     Ubicacion = new Ubicacion
                     {

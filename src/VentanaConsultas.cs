@@ -946,7 +946,7 @@ namespace Facturador
                 string tipoCambio = xmlDoc.Descendants(ns + "ResumenFactura").Elements(ns + "CodigoTipoMoneda").Elements(ns + "TipoCambio").FirstOrDefault()?.Value;
                 string medioPago = xmlDoc.Descendants(ns + "MedioPago").Elements(ns + "TipoMedioPago").FirstOrDefault()?.Value;
 
-                comboBoxMoneda.Text = codigoMoneda;
+                comboBoxMoneda.SelectedValue = codigoMoneda;
                 textBoxTipoCambio.Text = tipoCambio;
 
                 // The payment code from the XML is turned into display text through

@@ -1157,7 +1157,7 @@ namespace Facturador
             // Notes are recognised by words in the type text. When the check applies, the
             // reference must be exactly 50 characters, the length of a key built like
             // claveNumerica, and the reference date must parse.
-            if (comboBoxTipoComprobante.Text.Contains("çrédito") || comboBoxTipoComprobante.Text.Contains("débito"))
+            if (comboBoxTipoComprobante.Text.Contains("crédito") || comboBoxTipoComprobante.Text.Contains("débito"))
             {
                 if (textBoxReferencia.Text.Length != 50)
                 {

@@ -149,9 +149,9 @@ namespace Facturador
                         ctt = response.ContainsKey("Tiquete electrónico") ? response["Tiquete electrónico"] : 0;
                         cnc = response.ContainsKey("Nota de crédito electrónica") ? response["Nota de crédito electrónica"] : 0;
                         cnd = response.ContainsKey("Nota de débito electrónica") ? response["Nota de débito electrónica"] : 0;
-                        cde = response.ContainsKey("Factura de exportación") ? response["Factura electrónica de exportación"] : 0;
-                        cdc = response.ContainsKey("Factura de compra") ? response["Factura electrónica de compras"] : 0;
-                        cre = response.ContainsKey("Recibo electrónico") ? response["Recibo Electrónico de Pago"] : 0;
+                        cde = response.ContainsKey("Factura electrónica de exportación") ? response["Factura electrónica de exportación"] : 0;
+                        cdc = response.ContainsKey("Factura electrónica de compras") ? response["Factura electrónica de compras"] : 0;
+                        cre = response.ContainsKey("Recibo Electrónico de Pago") ? response["Recibo Electrónico de Pago"] : 0;
                     }
                     else
                     {
