@@ -132,6 +132,10 @@ namespace GalriVan.Tests
         private static readonly FieldInfo botonesMensaje = formularioMensaje.GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance);
         public readonly List<string> Mensajes = new List<string>();
         public DialogResult RespuestaPregunta = DialogResult.Yes;
+        /// <summary>The file that open and save dialogs choose; without one they are cancelled.</summary>
+        public string Archivo;
+        private static readonly FieldInfo duenoDialogo = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic)
+            .GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
         private readonly Dictionary<Type, Action<Form>> acciones = new Dictionary<Type, Action<Form>>();
         private readonly HashSet<Form> atendidos = new HashSet<Form>();
         private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -158,10 +162,22 @@ namespace GalriVan.Tests
                     Mensajes.Add(texto);
                     f.DialogResult = (MessageBoxButtons)botonesMensaje.GetValue(f) == MessageBoxButtons.YesNo ? RespuestaPregunta : DialogResult.OK;
                 }
+                else if (f.GetType() == duenoDialogo.DeclaringType)
+                {
+                    atendidos.Add(f);
+                    if (Archivo == null)
+                    {
+                        f.DialogResult = DialogResult.Cancel;
+                        continue;
+                    }
+                    var dialogo = (FileDialog)duenoDialogo.GetValue(f);
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialogo)).Text = Archivo;
+                    typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialogo, new object[] { null, EventArgs.Empty });
+                }
                 else if (acciones.TryGetValue(f.GetType(), out Action<Form> accion))
                 {
                     atendidos.Add(f);
-                    accion(f);
+                    f.BeginInvoke(new Action(() => accion(f)));
                 }
             }
         }
