@@ -51,6 +51,29 @@ namespace GalriVan.Tests
         }
 
         [Fact]
+        public void UnComprobanteSeEnviaPorCorreoConSusTresArchivos()
+        {
+            Ui.Ejecutar(() =>
+            {
+                using (var dialogos = new Dialogos())
+                {
+                    Panel ventas = Flujo.PrepararVenta(Flujo.Empresa, c => Flujo.Pantalla(c, "buttonVentas", "panelVentas"));
+                    Assert.Equal("Estado: Aceptado", Flujo.Procesar(ventas));
+                    Panel consultas = Consultas(ventas, out string consecutivo);
+                    Ui.Control<Button>(consultas, "buttonEnviarCorreo").PerformClick();
+                    Assert.True(dialogos.Hay("Correo enviado correctamente"));
+                    string salida = Path.Combine(Entorno.CarpetaServidor, "salida");
+                    Ui.Esperar(() => Directory.Exists(salida) && Directory.GetDirectories(salida, "*_" + consecutivo).Length == 1);
+                    string correo = Directory.GetDirectories(salida, "*_" + consecutivo).Single();
+                    Assert.True(File.Exists(Path.Combine(correo, consecutivo + "_fact.pdf")));
+                    Assert.True(File.Exists(Path.Combine(correo, consecutivo + "_fact_firmado.xml")));
+                    Assert.True(File.Exists(Path.Combine(correo, consecutivo + "_MHResponse.xml")));
+                    Flujo.Cerrar();
+                }
+            });
+        }
+
+        [Fact]
         public void UnaNotaDeCreditoDeUnaFacturaEnDolaresSaleEnDolares()
         {
             Ui.Ejecutar(() =>

@@ -27,13 +27,20 @@ namespace GalriVan.Tests
         public static readonly string CarpetaApp = Path.Combine(Home, "Facturador GalriVan");
         public static readonly string CarpetaServidor = Path.Combine(Home, "servidor");
         public static readonly string LlavePrueba = Path.Combine(RaizRepositorio(), "stubs", "llave-prueba.p12");
-        public static readonly ServidorFacturacion Servidor;
+        public static ServidorFacturacion Servidor;
 
         static Entorno()
         {
             if (!Home.StartsWith(Path.GetTempPath().TrimEnd('/')))
                 throw new InvalidOperationException("Las pruebas necesitan HOME en una carpeta temporal, no " + Home);
             if (Directory.Exists(CarpetaApp)) Directory.Delete(CarpetaApp, true);
+            IniciarServidor();
+        }
+
+        /// <summary>A stand-in server with no users, clients or documents yet.</summary>
+        private static void IniciarServidor()
+        {
+            Servidor?.Detener();
             if (Directory.Exists(CarpetaServidor)) Directory.Delete(CarpetaServidor, true);
             Servidor = new ServidorFacturacion(CarpetaServidor, AppDomain.CurrentDomain.BaseDirectory);
             Servidor.Iniciar(0, PuertoLibre());
@@ -58,9 +65,13 @@ namespace GalriVan.Tests
             return carpeta;
         }
 
-        /// <summary>Removes the program's files, as on a machine where it never ran.</summary>
+        /// <summary>
+        /// Removes the program's files, as on a machine where it never ran, and starts from an
+        /// empty server.
+        /// </summary>
         public static void Limpiar()
         {
+            IniciarServidor();
             if (Directory.Exists(CarpetaApp)) Directory.Delete(CarpetaApp, true);
             Datos.configuracion = Datos.leerConfiguracion();
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
@@ -116,7 +127,7 @@ namespace GalriVan.Tests
         /// <summary>Raises an event of a control, as the user's action would (OnLeave, OnMouseMove...).</summary>
         public static void Disparar(Control control, string metodo, EventArgs argumentos = null)
         {
-            typeof(Control).GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance)
+            control.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(control, new object[] { argumentos ?? EventArgs.Empty });
         }
     }
