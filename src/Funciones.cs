@@ -141,21 +141,18 @@ namespace Facturador
         }
 
         /// <summary>
-        /// Marks the menu button of the screen on show with the highlight colour and a bold font,
-        /// and returns the other buttons beside it in that form to their normal look.
+        /// Marks the menu button of the screen on show with the panel's colour, so it joins the
+        /// panel it opened, and returns the other buttons beside it in that form to their normal
+        /// look.
         /// </summary>
         public static void BotonEnUso(Button boton, Form formulario)
         {
             foreach (Button otro in Botones((Control)formulario ?? boton.Parent))
             {
-                if (otro != boton && otro.Parent == boton.Parent)
-                {
-                    RestaurarColorBoton(otro);
-                    otro.Font = new Font(otro.Font, FontStyle.Regular);
-                }
+                if (otro != boton && otro.Parent == boton.Parent) RestaurarColorBoton(otro);
             }
-            ResaltarColorBoton(boton);
-            boton.Font = new Font(boton.Font, FontStyle.Bold);
+            boton.FlatStyle = FlatStyle.Flat;
+            boton.BackColor = ColorDe(Datos.configuracion.Colores.Panel);
         }
 
         private static System.Collections.Generic.IEnumerable<Button> Botones(Control contenedor)

@@ -107,6 +107,22 @@ namespace GalriVan.Tests
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 
+        /// <summary>
+        /// Runs a test on the forms' thread, with its message boxes and dialogs answered, and
+        /// closes every window at the end.
+        /// </summary>
+        public static void Prueba(Action<Dialogos> prueba)
+        {
+            Ejecutar(() =>
+            {
+                using (var dialogos = new Dialogos())
+                {
+                    prueba(dialogos);
+                    Flujo.Cerrar();
+                }
+            });
+        }
+
         /// <summary>Runs the message loop until the condition holds.</summary>
         public static void Esperar(Func<bool> condicion, int milisegundos = 20000)
         {

@@ -22,75 +22,63 @@ namespace GalriVan.Tests
         [Fact]
         public void UnProductoSeModificaYSeElimina()
         {
-            Ui.Ejecutar(() =>
+            Ui.Prueba(dialogos =>
             {
-                using (var dialogos = new Dialogos())
-                {
-                    Flujo.Registrar(Flujo.Empresa);
-                    _InterfaceCentral central = Flujo.Ingresar(Flujo.Empresa);
-                    Flujo.AgregarProducto(central, "M-01", "Monitor", "80000");
-                    Panel productos = Ui.Control<Panel>(central, "panelProductos");
-                    DataGridView grid = Ui.Control<DataGridView>(productos, "dGVProductos");
-                    Elegir(grid, "Codigo", "M-01");
-                    TextBox precio = Ui.Control<TextBox>(productos, "textPrecioUnitario");
-                    precio.Text = "90000";
-                    Ui.Disparar(precio, "OnLeave");
-                    Ui.Control<Button>(productos, "buttonModificarProducto").PerformClick();
-                    Assert.Equal(101700m, System.Convert.ToDecimal(Datos.dataTableProductos.Select("Codigo = 'M-01'").Single()["PrecioIVAI"]));
+                Flujo.Registrar(Flujo.Empresa);
+                _InterfaceCentral central = Flujo.Ingresar(Flujo.Empresa);
+                Flujo.AgregarProducto(central, "M-01", "Monitor", "80000");
+                Panel productos = Ui.Control<Panel>(central, "panelProductos");
+                DataGridView grid = Ui.Control<DataGridView>(productos, "dGVProductos");
+                Elegir(grid, "Codigo", "M-01");
+                TextBox precio = Ui.Control<TextBox>(productos, "textPrecioUnitario");
+                precio.Text = "90000";
+                Ui.Disparar(precio, "OnLeave");
+                Ui.Control<Button>(productos, "buttonModificarProducto").PerformClick();
+                Assert.Equal(101700m, System.Convert.ToDecimal(Datos.dataTableProductos.Select("Codigo = 'M-01'").Single()["PrecioIVAI"]));
 
-                    Elegir(grid, "Codigo", "M-01");
-                    Ui.Control<Button>(productos, "buttonBorrarProducto").PerformClick();
-                    Assert.False(Existe(Datos.dataTableProductos, "Codigo", "M-01"));
-                    Flujo.Cerrar();
-                }
+                Elegir(grid, "Codigo", "M-01");
+                Ui.Control<Button>(productos, "buttonBorrarProducto").PerformClick();
+                Assert.False(Existe(Datos.dataTableProductos, "Codigo", "M-01"));
             });
         }
 
         [Fact]
         public void UnClienteSeModificaYSeElimina()
         {
-            Ui.Ejecutar(() =>
+            Ui.Prueba(dialogos =>
             {
-                using (var dialogos = new Dialogos())
-                {
-                    Flujo.Registrar(Flujo.Empresa);
-                    _InterfaceCentral central = Flujo.Ingresar(Flujo.Empresa);
-                    Flujo.AgregarCliente(central, Flujo.Empresa);
-                    Panel clientes = Ui.Control<Panel>(central, "panelClientes");
-                    DataGridView grid = Ui.Control<DataGridView>(clientes, "dGVClientes");
-                    Elegir(grid, "Identificacion", Flujo.Empresa);
-                    Ui.Control<TextBox>(clientes, "textEmail").Text = "compras@correo.example";
-                    Ui.Control<Button>(clientes, "buttonModificarCliente").PerformClick();
-                    Assert.Equal("compras@correo.example", Datos.dataTableClientes.Select("Identificacion = '" + Flujo.Empresa + "'").Single()["Email"]);
+                Flujo.Registrar(Flujo.Empresa);
+                _InterfaceCentral central = Flujo.Ingresar(Flujo.Empresa);
+                Flujo.AgregarCliente(central, Flujo.Empresa);
+                Panel clientes = Ui.Control<Panel>(central, "panelClientes");
+                DataGridView grid = Ui.Control<DataGridView>(clientes, "dGVClientes");
+                Elegir(grid, "Identificacion", Flujo.Empresa);
+                Ui.Control<TextBox>(clientes, "textEmail").Text = "compras@correo.example";
+                Ui.Control<Button>(clientes, "buttonModificarCliente").PerformClick();
+                Assert.Equal("compras@correo.example", Datos.dataTableClientes.Select("Identificacion = '" + Flujo.Empresa + "'").Single()["Email"]);
 
-                    Elegir(grid, "Identificacion", Flujo.Empresa);
-                    Ui.Control<Button>(clientes, "buttonBorrarCliente").PerformClick();
-                    Assert.False(Existe(Datos.dataTableClientes, "Identificacion", Flujo.Empresa));
-                    Flujo.Cerrar();
-                }
+                Elegir(grid, "Identificacion", Flujo.Empresa);
+                Ui.Control<Button>(clientes, "buttonBorrarCliente").PerformClick();
+                Assert.False(Existe(Datos.dataTableClientes, "Identificacion", Flujo.Empresa));
             });
         }
 
         [Fact]
         public void UnaClaveOlvidadaSeReemplazaPorUnaTemporalQueDaAcceso()
         {
-            Ui.Ejecutar(() =>
+            Ui.Prueba(dialogos =>
             {
-                using (var dialogos = new Dialogos())
-                {
-                    Flujo.Registrar(Flujo.Empresa);
-                    var login = new VentanaValidacion();
-                    login.Show();
-                    Ui.Control<TextBox>(login, "textBoxIdentificacion").Text = Flujo.Empresa;
-                    Ui.Disparar(Ui.Control<Label>(login, "labelTipo"), "OnClick");
-                    Assert.True(dialogos.Hay("Se ha enviado una contraseña temporal"));
+                Flujo.Registrar(Flujo.Empresa);
+                var login = new VentanaValidacion();
+                login.Show();
+                Ui.Control<TextBox>(login, "textBoxIdentificacion").Text = Flujo.Empresa;
+                Ui.Disparar(Ui.Control<Label>(login, "labelTipo"), "OnClick");
+                Assert.True(dialogos.Hay("Se ha enviado una contraseña temporal"));
 
-                    string correo = Directory.GetDirectories(Path.Combine(Entorno.CarpetaServidor, "salida"), "*_recuperacion_" + Flujo.Empresa)
-                        .OrderBy(d => d).Last();
-                    string temporal = File.ReadAllText(Path.Combine(correo, "correo.txt")).Split(':').Last().Trim();
-                    Assert.NotNull(Flujo.Ingresar(Flujo.Empresa, temporal));
-                    Flujo.Cerrar();
-                }
+                string correo = Directory.GetDirectories(Path.Combine(Entorno.CarpetaServidor, "salida"), "*_recuperacion_" + Flujo.Empresa)
+                    .OrderBy(d => d).Last();
+                string temporal = File.ReadAllText(Path.Combine(correo, "correo.txt")).Split(':').Last().Trim();
+                Assert.NotNull(Flujo.Ingresar(Flujo.Empresa, temporal));
             });
         }
     }

@@ -10,30 +10,25 @@ namespace GalriVan.Tests
         [Fact]
         public void LosBotonesDelMenuMuestranSuAspectoNormalResaltadoYEnUso()
         {
-            Ui.Ejecutar(() =>
+            Ui.Prueba(dialogos =>
             {
-                using (var dialogos = new Dialogos())
-                {
-                    Flujo.Registrar(Flujo.Empresa);
-                    _InterfaceCentral central = Flujo.Ingresar(Flujo.Empresa);
-                    Button clientes = Ui.Control<Button>(central, "buttonClientes");
-                    Button productos = Ui.Control<Button>(central, "buttonProductos");
-                    Color normal = Color.FromArgb(255, 220, 220, 220), resaltado = Color.FromArgb(255, 200, 200, 200);
-                    Assert.Equal(normal.ToArgb(), clientes.BackColor.ToArgb());
+                Flujo.Registrar(Flujo.Empresa);
+                _InterfaceCentral central = Flujo.Ingresar(Flujo.Empresa);
+                Button clientes = Ui.Control<Button>(central, "buttonClientes");
+                Button productos = Ui.Control<Button>(central, "buttonProductos");
+                Color normal = Color.FromArgb(255, 220, 220, 220), resaltado = Color.FromArgb(255, 200, 200, 200), enUso = Color.FromArgb(255, 240, 240, 240);
+                Assert.Equal(normal.ToArgb(), clientes.BackColor.ToArgb());
 
-                    Ui.Disparar(clientes, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0));
-                    Assert.Equal(resaltado.ToArgb(), clientes.BackColor.ToArgb());
-                    Ui.Disparar(clientes, "OnMouseLeave");
-                    Assert.Equal(normal.ToArgb(), clientes.BackColor.ToArgb());
+                Ui.Disparar(clientes, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0));
+                Assert.Equal(resaltado.ToArgb(), clientes.BackColor.ToArgb());
+                Ui.Disparar(clientes, "OnMouseLeave");
+                Assert.Equal(normal.ToArgb(), clientes.BackColor.ToArgb());
 
-                    clientes.PerformClick();
-                    Assert.True(clientes.Font.Bold);
-                    productos.PerformClick();
-                    Assert.True(productos.Font.Bold);
-                    Assert.False(clientes.Font.Bold);
-                    Assert.Equal(normal.ToArgb(), clientes.BackColor.ToArgb());
-                    Flujo.Cerrar();
-                }
+                clientes.PerformClick();
+                Assert.Equal(enUso.ToArgb(), clientes.BackColor.ToArgb());
+                productos.PerformClick();
+                Assert.Equal(enUso.ToArgb(), productos.BackColor.ToArgb());
+                Assert.Equal(normal.ToArgb(), clientes.BackColor.ToArgb());
             });
         }
     }

@@ -11,18 +11,14 @@ namespace GalriVan.Tests
         [Fact]
         public void NuevoUsuarioAbreLaVentanaPrincipalEnLaConfiguracion()
         {
-            Ui.Ejecutar(() =>
+            Ui.Prueba(dialogos =>
             {
                 Entorno.Limpiar();
-                using (var dialogos = new Dialogos())
-                {
-                    _InterfaceCentral central = Flujo.NuevoUsuario();
-                    Assert.True(central.Visible);
-                    Panel principal = Ui.Control<Panel>(central, "panelPrincipal");
-                    Assert.Equal("panelConfiguracion", principal.Controls.Cast<Control>().Single().Name);
-                    Assert.True(dialogos.Hay("Bienvenido"));
-                    Flujo.Cerrar();
-                }
+                _InterfaceCentral central = Flujo.NuevoUsuario();
+                Assert.True(central.Visible);
+                Panel principal = Ui.Control<Panel>(central, "panelPrincipal");
+                Assert.Equal("panelConfiguracion", principal.Controls.Cast<Control>().Single().Name);
+                Assert.True(dialogos.Hay("Bienvenido"));
             });
         }
     }

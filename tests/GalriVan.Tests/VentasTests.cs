@@ -28,24 +28,20 @@ namespace GalriVan.Tests
         [Fact]
         public void UnaFacturaSeFirmaSeEnviaYQuedaAceptada()
         {
-            Ui.Ejecutar(() =>
+            Ui.Prueba(dialogos =>
             {
-                using (var dialogos = new Dialogos())
-                {
-                    Panel ventas = Flujo.PrepararVenta(Flujo.Empresa, c => Flujo.Pantalla(c, "buttonVentas", "panelVentas"));
-                    DataGridView grid = Ui.Control<DataGridView>(ventas, "dGVFilasFactura");
-                    Assert.Equal("2", grid.Rows[0].Cells["Cantidad"].Value.ToString());
-                    Assert.Equal("565,000.00", Ui.Control<TextBox>(ventas, "textBoxTotal").Text);
+                Panel ventas = Flujo.PrepararVenta(Flujo.Empresa, c => Flujo.Pantalla(c, "buttonVentas", "panelVentas"));
+                DataGridView grid = Ui.Control<DataGridView>(ventas, "dGVFilasFactura");
+                Assert.Equal("2", grid.Rows[0].Cells["Cantidad"].Value.ToString());
+                Assert.Equal("565,000.00", Ui.Control<TextBox>(ventas, "textBoxTotal").Text);
 
-                    Assert.Equal("Estado: Aceptado", Flujo.Procesar(ventas));
-                    XmlDocument firmado = Firmado(ventas);
-                    Assert.True(FirmaValida(firmado));
-                    Assert.Equal("FacturaElectronica", firmado.DocumentElement.LocalName);
-                    Assert.Equal("2", firmado.GetElementsByTagName("Cantidad")[0].InnerText);
-                    firmado.GetElementsByTagName("TotalComprobante")[0].InnerText = "1.00000";
-                    Assert.False(FirmaValida(firmado));
-                    Flujo.Cerrar();
-                }
+                Assert.Equal("Estado: Aceptado", Flujo.Procesar(ventas));
+                XmlDocument firmado = Firmado(ventas);
+                Assert.True(FirmaValida(firmado));
+                Assert.Equal("FacturaElectronica", firmado.DocumentElement.LocalName);
+                Assert.Equal("2", firmado.GetElementsByTagName("Cantidad")[0].InnerText);
+                firmado.GetElementsByTagName("TotalComprobante")[0].InnerText = "1.00000";
+                Assert.False(FirmaValida(firmado));
             });
         }
     }
