@@ -28,13 +28,18 @@ namespace Facturador
             Datos.dataTableProductos = ObtenerTabla("obtenerDataTableProductos");
         }
 
-        /// <summary>
-        /// Sends one request for the configured user's rows and reads the reply until the server
-        /// closes the connection.
-        /// </summary>
         private static DataTable ObtenerTabla(string peticion)
         {
             string json = JsonConvert.SerializeObject(new { peticion, idUsuario = Datos.configuracion?.Usuario?.Identificacion });
+            return JsonConvert.DeserializeObject<DataTable>(Solicitar(json)) ?? new DataTable();
+        }
+
+        /// <summary>
+        /// Sends one request to the server and reads the reply until the server closes the
+        /// connection.
+        /// </summary>
+        internal static string Solicitar(string json)
+        {
             using (TcpClient client = new TcpClient(Datos.direccionIP, Datos.puerto))
             using (NetworkStream stream = client.GetStream())
             {
@@ -43,7 +48,7 @@ namespace Facturador
                 client.Client.Shutdown(SocketShutdown.Send);
                 using (StreamReader reader = new StreamReader(stream, Encoding.UTF8))
                 {
-                    return JsonConvert.DeserializeObject<DataTable>(reader.ReadToEnd()) ?? new DataTable();
+                    return reader.ReadToEnd();
                 }
             }
         }
@@ -122,7 +127,7 @@ namespace Facturador
             }
         }
 
-        private static Color ColorDe(ColorUC color)
+        internal static Color ColorDe(ColorUC color)
         {
             return Color.FromArgb(byte.Parse(color.A), byte.Parse(color.R), byte.Parse(color.G), byte.Parse(color.B));
         }

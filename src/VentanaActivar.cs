@@ -7,8 +7,6 @@
 using Newtonsoft.Json;
 using System;
 using System.IO;
-using System.Net.Sockets;
-using System.Text;
 using System.Windows.Forms;
 
 namespace Facturador
@@ -24,11 +22,7 @@ namespace Facturador
             comboBoxPlan.Items.AddRange(new object[] { "Plan mensual (renovación)", "Compra de documentos adicionales" });
             comboBoxPlan.SelectedIndex = 0;
 
-            panelActivar.BackColor = System.Drawing.Color.FromArgb(
-                byte.Parse(Datos.configuracion.Colores.Panel.A),
-                byte.Parse(Datos.configuracion.Colores.Panel.R),
-                byte.Parse(Datos.configuracion.Colores.Panel.G),
-                byte.Parse(Datos.configuracion.Colores.Panel.B));
+            panelActivar.BackColor = Funciones.ColorDe(Datos.configuracion.Colores.Panel);
             Funciones.RestaurarColorBoton(buttonSeleccionarComprobante);
             Funciones.RestaurarColorBoton(buttonEnviar);
         }
@@ -65,18 +59,7 @@ namespace Facturador
                     NombreArchivo = Path.GetFileName(textBoxComprobante.Text)
                 }) + "\n";
 
-                string respuesta;
-                using (TcpClient cliente = new TcpClient(Datos.direccionIP, Datos.puerto))
-                using (NetworkStream stream = cliente.GetStream())
-                {
-                    byte[] datos = Encoding.UTF8.GetBytes(json);
-                    stream.Write(datos, 0, datos.Length);
-                    cliente.Client.Shutdown(SocketShutdown.Send);
-                    using (StreamReader reader = new StreamReader(stream, Encoding.UTF8))
-                    {
-                        respuesta = reader.ReadToEnd();
-                    }
-                }
+                string respuesta = Funciones.Solicitar(json);
                 MessageBox.Show(respuesta, "Activación", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)

@@ -25,11 +25,7 @@ namespace GalriVan
             dataGridViewCargos.DataSource = Datos.dataTableOtrosCargos;
             Funciones.formatoDGV(dataGridViewCargos);
 
-            this.BackColor = System.Drawing.Color.FromArgb(
-                byte.Parse(Datos.configuracion.Colores.Panel.A),
-                byte.Parse(Datos.configuracion.Colores.Panel.R),
-                byte.Parse(Datos.configuracion.Colores.Panel.G),
-                byte.Parse(Datos.configuracion.Colores.Panel.B));
+            this.BackColor = Funciones.ColorDe(Datos.configuracion.Colores.Panel);
             Funciones.RestaurarColorBoton(buttonAgregar);
             Funciones.RestaurarColorBoton(buttonEliminar);
             Funciones.RestaurarColorBoton(buttonAceptar);
