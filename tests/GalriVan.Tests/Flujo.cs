@@ -111,12 +111,13 @@ namespace GalriVan.Tests
         /// that client on the given sales panel: one line of the product, quantity typed in the
         /// grid's number column.
         /// </summary>
-        public static Panel PrepararVenta(string identificacion, System.Func<_InterfaceCentral, Panel> abrirVentas)
+        public static Panel PrepararVenta(string identificacion, System.Func<_InterfaceCentral, Panel> abrirVentas,
+            string precio = "250000", int cantidad = 2)
         {
             Registrar(identificacion);
             _InterfaceCentral central = Ingresar(identificacion);
             AgregarCliente(central, Cliente);
-            AgregarProducto(central, "PC-01", Producto, "250000");
+            AgregarProducto(central, "PC-01", Producto, precio);
             Panel p = abrirVentas(central);
             ComboBox receptor = Ui.Control<ComboBox>(p, "comboBoxNombreReceptor");
             receptor.SelectedItem = "JUAN MORA CASTRO";
@@ -125,7 +126,7 @@ namespace GalriVan.Tests
             grid.Rows.Add();
             grid.Rows[0].Cells["TarifaIVA"].Value = Datos.codigoTarifaIVA["08"];
             Editar(grid, 0, "Descripcion", c => ((ComboBox)c).SelectedItem = Producto);
-            Editar(grid, 0, "Cantidad", c => ((NumericUpDown)c).Value = 2);
+            Editar(grid, 0, "Cantidad", c => ((NumericUpDown)c).Value = cantidad);
             return p;
         }
 

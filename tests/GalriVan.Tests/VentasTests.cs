@@ -44,5 +44,40 @@ namespace GalriVan.Tests
                 Assert.False(FirmaValida(firmado));
             });
         }
+
+        [Fact]
+        public void UnaLineaExoneradaBajaElIvaYLlevaLaExoneracionAlXml()
+        {
+            Ui.Prueba(dialogos =>
+            {
+                Panel ventas = Flujo.PrepararVenta(Flujo.Empresa, c => Flujo.Pantalla(c, "buttonVentas", "panelVentas"), "12000", 3);
+                DataGridView grid = Ui.Control<DataGridView>(ventas, "dGVFilasFactura");
+                Assert.Equal("4,680.00", Ui.Control<TextBox>(ventas, "textBoxIVAN").Text);
+                Assert.Equal("40,680.00", Ui.Control<TextBox>(ventas, "textBoxTotal").Text);
+
+                dialogos.Al<VentanaExoneracion>(d =>
+                {
+                    Button guardar = Ui.Control<Button>(d, "buttonGuardar");
+                    guardar.PerformClick();
+                    Ui.Control<TextBox>(d, "textBoxNumeroExoneracion").Text = "AL-00012345-24";
+                    Ui.Control<NumericUpDown>(d, "numericUpDownPorcentajeExonerado").Value = 5;
+                    guardar.PerformClick();
+                });
+                // Windows raises CellContentClick once the click on the check box has been handled.
+                Flujo.Editar(grid, 0, "Exoneracion", c => ((IDataGridViewEditingCell)grid.CurrentCell).EditingCellFormattedValue = true);
+                Ui.Disparar(grid, "OnCellContentClick", new DataGridViewCellEventArgs(grid.Columns["Exoneracion"].Index, 0));
+                Assert.True(dialogos.Hay("Debe incluir el número de exoneración"));
+                Assert.Equal("2880.00000", grid.Rows[0].Cells["IVANeto"].Value.ToString());
+                Assert.Equal("2,880.00", Ui.Control<TextBox>(ventas, "textBoxIVAN").Text);
+                Assert.Equal("38,880.00", Ui.Control<TextBox>(ventas, "textBoxTotal").Text);
+
+                Assert.Equal("Estado: Aceptado", Flujo.Procesar(ventas));
+                XmlDocument firmado = Firmado(ventas);
+                XmlElement exoneracion = (XmlElement)firmado.GetElementsByTagName("Exoneracion").Cast<XmlNode>().Single();
+                Assert.Equal("5", exoneracion["TarifaExonerada"].InnerText);
+                Assert.Equal("1800.00000", exoneracion["MontoExoneracion"].InnerText);
+                Assert.Equal("38880.00000", firmado.GetElementsByTagName("TotalComprobante")[0].InnerText);
+            });
+        }
     }
 }
