@@ -43,7 +43,7 @@ namespace Facturador
 
             string url = direccionAPI + "/indicadores/tc/dolar";
 
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             // Because .Result waits for the whole response body, the returned task is already
             // complete, and a failed request surfaces as an AggregateException wrapping the HTTP
             // error.
@@ -67,9 +67,9 @@ namespace Facturador
         /// Reads config.sys and deserializes it with Json.NET into a Configuracion, with three
         /// outcomes. A valid file gives the settings as saved. A file that cannot be read or parsed
         /// leaves the fresh new Configuracion() untouched, because the assignment inside try never
-        /// completes, and the default colours below are not applied in that case. A missing file
-        /// gives a new Configuracion with a new Usuario and three default greys. Nothing is written
-        /// back to disk here.
+        /// completes, and the default colours below are not applied in that case. A missing file,
+        /// or one that holds no settings (empty or only blanks), gives a new Configuracion with a
+        /// new Usuario and three default greys. Nothing is written back to disk here.
         /// </summary>
         public static Configuracion leerConfiguracion()
         {
@@ -78,8 +78,8 @@ namespace Facturador
             string carpetaConfig = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Facturador GalriVan"), "config");
             string archivoConfig = Path.Combine(carpetaConfig, "config.sys");
             Configuracion configuracion = new Configuracion();
-            // Only this existence check chooses between loading and defaults, so an empty or
-            // damaged file still goes through the try block.
+            // An empty or damaged file still goes through the try block; an empty one deserializes
+            // to null and then gets the defaults below.
             if (File.Exists(archivoConfig))
             {
                 try
@@ -91,6 +91,13 @@ namespace Facturador
 
                     // Convertir a clases
                     configuracion = Newtonsoft.Json.JsonConvert.DeserializeObject<Configuracion>(textoConfig);
+
+                    // The sending password and the key's PIN are kept encrypted in the file.
+                    if (configuracion?.LlaveCriptografica != null)
+                    {
+                        configuracion.LlaveCriptografica.ContrasenaEnvio = Funciones.RecuperarSecreto(configuracion.LlaveCriptografica.ContrasenaEnvio);
+                        configuracion.LlaveCriptografica.Pin = Funciones.RecuperarSecreto(configuracion.LlaveCriptografica.Pin);
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -107,10 +114,11 @@ namespace Facturador
                     "📱 WhatsApp (506) 0000-0000", "Error de configuración", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
-            else
+            if (configuracion == null || !File.Exists(archivoConfig))
             {
-                // Only this branch creates a Usuario; when the file exists, the Usuario comes
-                // solely from the JSON.
+                // Only this branch creates a Usuario; when the file holds settings, the Usuario
+                // comes solely from the JSON.
+                configuracion = configuracion ?? new Configuracion();
                 configuracion.Usuario = new Usuario();
                 configuracion.Usuario.Identificacion = null;
 

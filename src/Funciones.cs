@@ -1,7 +1,8 @@
 /*
  * Shared helpers of the screens: loading the user's clients and products from the company server,
- * reporting errors to it, the two-way encoding of the password, Base64 text, the generic logo and
- * the looks of buttons and grids taken from Datos.configuracion.Colores.
+ * reporting errors to it, the two-way encoding of the password, the encryption of the secrets kept
+ * in config.sys, Base64 text, the generic logo and the looks of buttons and grids taken from
+ * Datos.configuracion.Colores.
  */
 using Newtonsoft.Json;
 using System;
@@ -11,6 +12,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
+using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 
@@ -98,6 +100,31 @@ namespace Facturador
             catch (FormatException)
             {
                 return null;
+            }
+        }
+
+        /// <summary>
+        /// Encrypts a secret of config.sys (the sending password, the key's PIN) for the current
+        /// user with the system's data protection, as Base64.
+        /// </summary>
+        public static string ProtegerSecreto(string secreto)
+        {
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(secreto ?? ""), null, DataProtectionScope.CurrentUser));
+        }
+
+        /// <summary>
+        /// Reads back a secret that ProtegerSecreto wrote; a value that a file saved before holds
+        /// in plain text is returned as it is.
+        /// </summary>
+        public static string RecuperarSecreto(string guardado)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(guardado), null, DataProtectionScope.CurrentUser));
+            }
+            catch (Exception ex) when (ex is FormatException || ex is CryptographicException || ex is ArgumentNullException)
+            {
+                return guardado;
             }
         }
 

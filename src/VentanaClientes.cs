@@ -800,16 +800,22 @@ namespace Facturador
                     CodigoActividad = comboBoxActividadCodigo.Text,
                     DescripcionActividad = comboBoxActividadDescripcion.Text
                 });
-                // Here, unlike the add path, no reply is read. The success message follows once
-                // the write returns without an exception.
+                // As on the add path, success is the exact reply "ClienteModificado"; any other
+                // reply shows an error and leaves the grid as it was.
                 using (TcpClient client = new TcpClient(Datos.direccionIP, Datos.puerto))
                 using (NetworkStream stream = client.GetStream())
                 {
                     byte[] data = Encoding.UTF8.GetBytes(clienteJSON);
                     stream.Write(data, 0, data.Length);
+                    byte[] buffer = new byte[1024];
+                    int bytesRead = stream.Read(buffer, 0, buffer.Length);
+                    if (Encoding.UTF8.GetString(buffer, 0, bytesRead) != "ClienteModificado")
+                    {
+                        MessageBox.Show("No se pudo modificar el cliente. Verifique conexión o datos.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
                 }
-                // The reload shows whatever the server now holds, whether or not it applied the
-                // change.
+                // The reload shows the customer as the server now holds it.
                 CargarInformacionClientes();
                 MessageBox.Show("Cliente modificado correctamente.", "Éxito",
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -847,13 +853,19 @@ namespace Facturador
                     Identificacion = textIdentificacion.Text
 
                 });
-                // Like the modify path, this writes the request and closes the connection without
-                // reading a reply.
+                // Like the modify path, success is the exact reply "ClienteEliminado".
                 using (TcpClient client = new TcpClient(Datos.direccionIP, Datos.puerto))
                 using (NetworkStream stream = client.GetStream())
                 {
                     byte[] data = Encoding.UTF8.GetBytes(clienteJSON);
                     stream.Write(data, 0, data.Length);
+                    byte[] buffer = new byte[1024];
+                    int bytesRead = stream.Read(buffer, 0, buffer.Length);
+                    if (Encoding.UTF8.GetString(buffer, 0, bytesRead) != "ClienteEliminado")
+                    {
+                        MessageBox.Show("No se pudo eliminar el cliente. Verifique conexión o datos.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
                 }
                 CargarInformacionClientes();
                 MessageBox.Show("Cliente eliminado correctamente.", "Confirmación", MessageBoxButtons.OK, MessageBoxIcon.Information);

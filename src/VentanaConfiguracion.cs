@@ -197,8 +197,9 @@ namespace Facturador
                 comboBoxProvincia.Items.Add(provincia.Key); // Solo añadir el nombre de la provincia
             }
 
-            // Si se está creando un archivo de configuración nuevo
-            if (!File.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Facturador GalriVan", "config", "config.sys")))
+            // Si se está creando un archivo de configuración nuevo (an empty file holds no settings)
+            string archivoConfig = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Facturador GalriVan", "config", "config.sys");
+            if (!File.Exists(archivoConfig) || string.IsNullOrWhiteSpace(File.ReadAllText(archivoConfig)))
             {
                 // Sucursal, casa, caja y consecutivo y tipos de comprobantes de inicio
                 textBoxSucursalFE.Text = "001";
@@ -855,7 +856,7 @@ namespace Facturador
                     return;
                 }
 
-                OpenFileDialog openFileDialog = new OpenFileDialog();
+                using OpenFileDialog openFileDialog = new OpenFileDialog();
 
                 string rutaDocumentos = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Facturador GalriVan", "logos");
 
@@ -919,7 +920,7 @@ namespace Facturador
 
         private void asignarConsecutivoInicial(string titulo, string tipoDoc, string codigoDoc, TextBox textBoxSucursal, TextBox textBoxCaja, TextBox textBoxTipoDoc, TextBox textBoxConsecutivo)
         {
-            OpenFileDialog openFileDialog = new OpenFileDialog
+            using OpenFileDialog openFileDialog = new OpenFileDialog
             {
                 Filter = "Archivos XML (*.xml)|*.xml", // Filtrar archivos XML
                 Title = titulo
@@ -1221,8 +1222,8 @@ namespace Facturador
                 LlaveCriptografica = new LlaveCriptografica
                 {
                     UsuarioEnvio = textBoxUsuarioEnvio.Text,
-                    ContrasenaEnvio = textBoxContrasenaEnvio.Text,
-                    Pin = textBoxPin.Text,
+                    ContrasenaEnvio = Funciones.ProtegerSecreto(textBoxContrasenaEnvio.Text),
+                    Pin = Funciones.ProtegerSecreto(textBoxPin.Text),
                     Archivo = textBoxLlave.Text
                 },
                 UltimosComprobantes = new UltimosComprobantes
@@ -1341,8 +1342,6 @@ namespace Facturador
                         }
                     }
                 }
-
-                Datos.configuracion = Datos.leerConfiguracion(); // Actualizar la configuración
             }
             catch (SocketException ex)
             {
@@ -1355,6 +1354,9 @@ namespace Facturador
                 MessageBox.Show("No se pudo establecer conexión con el servidor.\n\nPor favor, verifique su conexión a Internet e intente nuevamente.\n\nSi el problema persiste, contáctenos:\n📧 info@soporte.example\n📱 WhatsApp: (506) 5550-0000", "Error de conexión", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
+            // The file is already written, so the running program takes it up even when the
+            // server could not be reached.
+            Datos.configuracion = Datos.leerConfiguracion(); // Actualizar la configuración
         }
 
         private void buttonColorBotones_Click(object sender, EventArgs e)

@@ -223,41 +223,49 @@ namespace Facturador
 
         private void labelTipo_Click(object sender, EventArgs e)
         {
-            var client = new TcpClient(Datos.direccionIP, Datos.puerto);
-            var stream = client.GetStream();
-
-            // Crear el objeto Usuario y serializarlo a JSON
-            var user = new Usuario() { peticion = "recuperarUsuario", Identificacion = textBoxIdentificacion.Text };
-            string json = JsonConvert.SerializeObject(user);
-            byte[] jsonBytes = Encoding.UTF8.GetBytes(json);
-            stream.Write(jsonBytes, 0, jsonBytes.Length);
-
-            // Recibir la respuesta del servidor
-            byte[] data = new byte[4096];
-            int bytes = stream.Read(data, 0, data.Length);
-
-            // Interpretar la respuesta
-            string response = Encoding.UTF8.GetString(data, 0, bytes);
-
-            // Manejar la respuesta
-            if (response == "usuarioNoEncontrado")
+            try
             {
-                MessageBox.Show("El usuario no se encuentra registrado en nuestra base de datos.\r\n\r\n" +
-                    "Si desea utilizar el programa, puede registrarse haciendo clic en el botón Nuevo Usuario.\r\n\r\n" +
-                    "Para asistencia adicional, puede contactarnos por correo electrónico a soporte@facturacion.example o vía WhatsApp al (000) 5550-0100.\r\n\r\n" +
-                    "Estamos para ayudarle.", "Usuario no encontrado", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-            }
-            else if (response == "claveEnviada")
-            {
-                MessageBox.Show("Se ha enviado una contraseña temporal al correo electrónico registrado del usuario.\r\n\r\n" +
-                    "Por favor revise su bandeja de entrada y siga las instrucciones para acceder al sistema.\r\n\r\n" +
-                    "Si no recibe el correo en los próximos minutos, verifique su carpeta de spam o comuníquese con soporte.",
-                    "Recuperación de contraseña", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            }
+                using (var client = new TcpClient(Datos.direccionIP, Datos.puerto))
+                using (var stream = client.GetStream())
+                {
+                    // Crear el objeto Usuario y serializarlo a JSON
+                    var user = new Usuario() { peticion = "recuperarUsuario", Identificacion = textBoxIdentificacion.Text };
+                    string json = JsonConvert.SerializeObject(user);
+                    byte[] jsonBytes = Encoding.UTF8.GetBytes(json);
+                    stream.Write(jsonBytes, 0, jsonBytes.Length);
 
-            // Cerrar la conexión
-            stream.Close();
-            client.Close();
+                    // Recibir la respuesta del servidor
+                    byte[] data = new byte[4096];
+                    int bytes = stream.Read(data, 0, data.Length);
+
+                    // Interpretar la respuesta
+                    string response = Encoding.UTF8.GetString(data, 0, bytes);
+
+                    // Manejar la respuesta
+                    if (response == "usuarioNoEncontrado")
+                    {
+                        MessageBox.Show("El usuario no se encuentra registrado en nuestra base de datos.\r\n\r\n" +
+                            "Si desea utilizar el programa, puede registrarse haciendo clic en el botón Nuevo Usuario.\r\n\r\n" +
+                            "Para asistencia adicional, puede contactarnos por correo electrónico a soporte@facturacion.example o vía WhatsApp al (000) 5550-0100.\r\n\r\n" +
+                            "Estamos para ayudarle.", "Usuario no encontrado", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
+                    else if (response == "claveEnviada")
+                    {
+                        MessageBox.Show("Se ha enviado una contraseña temporal al correo electrónico registrado del usuario.\r\n\r\n" +
+                            "Por favor revise su bandeja de entrada y siga las instrucciones para acceder al sistema.\r\n\r\n" +
+                            "Si no recibe el correo en los próximos minutos, verifique su carpeta de spam o comuníquese con soporte.",
+                            "Recuperación de contraseña", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
+
+                    // Cerrar la conexión
+                    stream.Close();
+                    client.Close();
+                }
+            }
+            catch (Exception ex) when (ex is SocketException || ex is IOException)
+            {
+                MessageBox.Show("No se pudo conectar al servidor.\n\nVerifique su conexión a internet\n", "Error de conexión\n", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void labelTipo_MouseLeave(object sender, EventArgs e)

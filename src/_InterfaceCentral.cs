@@ -130,13 +130,11 @@ namespace Facturador
                     byte[] data = Encoding.UTF8.GetBytes(json);
                     stream.Write(data, 0, data.Length);
 
-                    byte[] buffer = new byte[4096];
-                    // A single Read returns whatever has arrived so far, up to 4096 bytes, and
-                    // only those bytesRead bytes are decoded and parsed.
-                    int bytesRead = stream.Read(buffer, 0, buffer.Length);
+                    // The reply is read until the server closes the connection, so a reply in
+                    // several segments is parsed whole.
                     var response = Newtonsoft.Json.JsonConvert.DeserializeObject<
                                         Dictionary<string, int>>(
-                                        Encoding.UTF8.GetString(buffer, 0, bytesRead));
+                                        new StreamReader(stream, Encoding.UTF8).ReadToEnd());
 
                     // Newtonsoft.Json returns null for an empty reply or a JSON null, and the else
                     // branch then leaves every counter at zero.
@@ -837,18 +835,18 @@ namespace Facturador
                 // In both cases Datos.dataTableZonas keeps its previous value.
                 Funciones.EnviarErrorCliente(error);
                 MessageBox.Show("No se logró establecer la conexión con el servidor\n\n" +
-                    "    \"Si el problema persiste contáctenos:\\n\" +\r\n" +
-                    "    \"📧 contacto@soporte.example\\n\" +\r\n" +
-                    "    \"📱 WhatsApp (506) 5550-0100\"",
+                    "Si el problema persiste contáctenos:\n" +
+                    "📧 contacto@soporte.example\n" +
+                    "📱 WhatsApp (506) 5550-0100",
                                      "Error de configuración", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception error)
             {
                 Funciones.EnviarErrorCliente(error);
                 MessageBox.Show("No se obtuvo respuesta del servidor.\n\n" +
-                    "    \"Si el problema persiste contáctenos:\\n\" +\r\n" +
-                    "    \"📧 contacto@soporte.example\\n\" +\r\n" +
-                    "    \"📱 WhatsApp (506) 5550-0100\"",
+                    "Si el problema persiste contáctenos:\n" +
+                    "📧 contacto@soporte.example\n" +
+                    "📱 WhatsApp (506) 5550-0100",
                                      "Error de configuración", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

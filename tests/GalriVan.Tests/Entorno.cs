@@ -49,6 +49,9 @@ namespace GalriVan.Tests
             Datos.direccionAPI = "http://127.0.0.1:" + Servidor.PuertoHttp;
         }
 
+        /// <summary>Points the program at a port where no server listens, until the next Limpiar.</summary>
+        public static void SinServidor() => Datos.puerto = PuertoLibre();
+
         private static int PuertoLibre()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);

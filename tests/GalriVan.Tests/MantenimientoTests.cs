@@ -57,6 +57,14 @@ namespace GalriVan.Tests
                 Ui.Control<Button>(clientes, "buttonModificarCliente").PerformClick();
                 Assert.Equal("compras@correo.example", Datos.dataTableClientes.Select("Identificacion = '" + Flujo.Empresa + "'").Single()["Email"]);
 
+                // A client that the server does not hold is reported as neither changed nor deleted.
+                Ui.Control<TextBox>(clientes, "textIdentificacion").Text = "100000001";
+                Ui.Control<Button>(clientes, "buttonModificarCliente").PerformClick();
+                Assert.True(dialogos.Hay("No se pudo modificar el cliente"));
+                Ui.Control<Button>(clientes, "buttonBorrarCliente").PerformClick();
+                Assert.True(dialogos.Hay("No se pudo eliminar el cliente"));
+                Assert.DoesNotContain(dialogos.Mensajes, m => m.Contains("Cliente eliminado correctamente"));
+
                 Elegir(grid, "Identificacion", Flujo.Empresa);
                 Ui.Control<Button>(clientes, "buttonBorrarCliente").PerformClick();
                 Assert.False(Existe(Datos.dataTableClientes, "Identificacion", Flujo.Empresa));
@@ -79,6 +87,10 @@ namespace GalriVan.Tests
                     .OrderBy(d => d).Last();
                 string temporal = File.ReadAllText(Path.Combine(correo, "correo.txt")).Split(':').Last().Trim();
                 Assert.NotNull(Flujo.Ingresar(Flujo.Empresa, temporal));
+
+                Entorno.SinServidor();
+                Ui.Disparar(Ui.Control<Label>(login, "labelTipo"), "OnClick");
+                Assert.True(dialogos.Hay("No se pudo conectar al servidor"));
             });
         }
     }

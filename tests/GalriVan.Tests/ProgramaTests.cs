@@ -21,5 +21,22 @@ namespace GalriVan.Tests
                 Assert.True(dialogos.Hay("Bienvenido"));
             });
         }
+
+        [Fact]
+        public void UnArchivoDeConfiguracionVacioSeLeeComoUnoNuevo()
+        {
+            Ui.Prueba(dialogos =>
+            {
+                Flujo.Registrar(Flujo.Empresa);
+                File.WriteAllText(Path.Combine(Entorno.CarpetaApp, "config", "config.sys"), "");
+                Datos.configuracion = Datos.leerConfiguracion();
+                Assert.NotNull(Flujo.Ingresar(Flujo.Empresa));
+                Flujo.Cerrar();
+
+                Panel configuracion = Ui.Control<Panel>(Flujo.NuevoUsuario(), "panelConfiguracion");
+                Assert.Equal("001", Ui.Control<TextBox>(configuracion, "textBoxSucursalFE").Text);
+                Assert.False(dialogos.Hay("error"));
+            });
+        }
     }
 }
