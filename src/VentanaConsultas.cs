@@ -419,23 +419,24 @@ namespace Facturador
                             {
                                 respuestaBinaria.Write(buffer, 0, bytesRecibidos);
 
-                                // Mientras el VPS siga enviando el archivo pesado
-                                while (flujo.DataAvailable)
+                                // Mientras el VPS siga enviando el archivo pesado: further chunks
+                                // are read until the server closes the connection.
+                                int leidos;
+                                while ((leidos = flujo.Read(buffer, 0, buffer.Length)) > 0)
                                 {
-                                    // Further chunks are read only while DataAvailable reports
-                                    // bytes that have already arrived; the loop ends as soon as
-                                    // the receive buffer is momentarily empty, without waiting for
-                                    // the server to close.
-                                    int leidos = flujo.Read(buffer, 0, buffer.Length);
-                                    if (leidos > 0)
-                                        respuestaBinaria.Write(buffer, 0, leidos);
+                                    respuestaBinaria.Write(buffer, 0, leidos);
                                 }
 
-                                // The raw reply bytes are written as the file content; nothing is
-                                // stripped or checked, and the decoded text below is not used.
+                                // The raw reply bytes are written as the file content, unless the
+                                // server answered with an error text instead of the file.
                                 byte[] bytesCrudos = respuestaBinaria.ToArray();
 
                                 string respuestaTexto = Encoding.UTF8.GetString(bytesCrudos);
+                                if (respuestaTexto.StartsWith("Error"))
+                                {
+                                    MessageBox.Show("No se pudo descargar el comprobante.\n\n" + respuestaTexto, "Descarga no disponible", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                    return;
+                                }
 
                                 // Reading Handle creates the form's window handle if it doesn't
                                 // exist yet; the value itself is discarded.
@@ -950,8 +951,9 @@ namespace Facturador
                 textBoxTipoCambio.Text = tipoCambio;
 
                 // The payment code from the XML is turned into display text through
-                // Datos.mediosPago; a code missing from the map leaves the combo as it was.
-                if (comboBoxMedioPago != null && Datos.mediosPago.TryGetValue(medioPago, out string medioPagoStr))
+                // Datos.mediosPago; a code missing from the map, or from the XML, leaves the combo
+                // as it was.
+                if (comboBoxMedioPago != null && medioPago != null && Datos.mediosPago.TryGetValue(medioPago, out string medioPagoStr))
                     comboBoxMedioPago.Text = medioPagoStr;
 
                 // The header totals are reformatted to N2 in the current culture. A missing

@@ -412,9 +412,8 @@ namespace Facturador
             string codigoTipo = fila.Cells["CodigoTipo"].Value?.ToString() ?? "";
             string codigoComercial = fila.Cells["CodigoComercial"].Value?.ToString() ?? "";
             string codigoUnidad = fila.Cells["CodigoUnidad"].Value?.ToString() ?? "";
-            // Quantity is read as a whole number. Text with a decimal point, such as "2.00", fails
-            // int.TryParse and counts as 0, which leaves the line empty.
-            int cantidad = int.TryParse(fila.Cells["Cantidad"].Value?.ToString(), out int c) ? c : 0;
+            // Quantity is read as a decimal, as the numeric column keeps it, so "2.50" is 2.5.
+            decimal cantidad = SafeDecimal(fila.Cells["Cantidad"].Value, 0);
             string detalle = fila.Cells["Descripcion"].Value?.ToString() ?? "";
             decimal precioUnitario = SafeDecimal(fila.Cells["PrecioU"].Value, 0);
             // Truncates rather than rounds to five decimals, so 12.345678 becomes 12.34567 before
@@ -476,7 +475,7 @@ namespace Facturador
                 AgregarNodo(docXML, codigoComercialNodo, "Tipo", codigoTipo);
                 AgregarNodo(docXML, codigoComercialNodo, "Codigo", codigoComercial);
                 lineaDetalle.AppendChild(codigoComercialNodo);
-                AgregarNodo(docXML, lineaDetalle, "Cantidad", cantidad.ToString());
+                AgregarNodo(docXML, lineaDetalle, "Cantidad", cantidad.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 AgregarNodo(docXML, lineaDetalle, "UnidadMedida", codigoUnidad);
                 AgregarNodo(docXML, lineaDetalle, "Detalle", detalle);
 
@@ -503,13 +502,14 @@ namespace Facturador
                 AgregarNodo(docXML, impuesto, "Monto", impuestoMonto.ToString("0.00000", System.Globalization.CultureInfo.InvariantCulture));
                 lineaDetalle.AppendChild(impuesto);
 
-                // ManejarExoneracion is called with linea and opens the exoneration dialog again
-                // only for a row whose Exonerar box is checked. The type, number, institution,
-                // percentage, article and clause are then read from grid row linea − 1. The date
-                // comes from fila, and MontoExoneracion uses the amount read before the dialog.
+                // ManejarExoneracion is called with this line's row, linea − 1, and opens the
+                // exoneration dialog again only for a row whose Exonerar box is checked. The type,
+                // number, institution, percentage, article and clause are then read from that row.
+                // The date comes from fila, and MontoExoneracion uses the amount read before the
+                // dialog.
                 if (exoneracion)
                 {
-                    ManejarExoneracion(linea);
+                    ManejarExoneracion(linea - 1);
                     string tipoExoneracionSel = dGVFilasFactura.Rows[linea - 1]?.Cells["TipoExoneracion"]?.Value?.ToString() ?? "";
                     string institucionSel      = dGVFilasFactura.Rows[linea - 1]?.Cells["Institucion"]?.Value?.ToString() ?? "";
                     string numeroDocSel        = dGVFilasFactura.Rows[linea - 1]?.Cells["NumeroDocumento"]?.Value?.ToString() ?? "";
@@ -807,9 +807,8 @@ namespace Facturador
         private void CalcularTotalesGenerales()
         {
             // Rebuilds every summary total from zero on each call, so it can run after any edit.
-            // Rows with an empty or non-digit CABYS, or a quantity that is not a whole number
-            // above zero, stay out of the goods/services split but still add their discount and
-            // IVANeto.
+            // Rows with an empty or non-digit CABYS, or a quantity that is not above zero, stay out
+            // of the goods/services split but still add their discount and IVANeto.
             totalServGravados = totalMercanciasGravadas = totalServExentos = totalMercanciasExentas = 0.00000M;
             totalServExonerado = totalMercExonerada = totalServNoSujeto = totalMercNoSujeta = 0.00000M;
 
@@ -824,7 +823,7 @@ namespace Facturador
                 if (fila.IsNewRow) continue;
 
                 string codigoStr = fila.Cells["Cabys"].Value?.ToString() ?? "";
-                int cantidad = EnteroSeguro(fila.Cells["Cantidad"].Value, 0);
+                decimal cantidad = SafeDecimal(fila.Cells["Cantidad"].Value, 0);
                 bool tieneExoneracion = BooleanoSeguro(fila.Cells["Exoneracion"].Value, false);
                 // ivaFila is the row's IVANeto, already lowered by any exoneration. Together with
                 // the Exonerar box it decides the class below: above zero is taxed, exactly zero
@@ -1454,7 +1453,7 @@ namespace Facturador
             else
             {
                 int indiceSeleccionado = comboBoxActividadReceptor.SelectedIndex;
-                if (indiceSeleccionado >= 0 && indiceSeleccionado < datosRecept.actividades.Count)
+                if (indiceSeleccionado >= 0 && indiceSeleccionado < (datosRecept?.actividades?.Count ?? 0))
                 {
                     codigoActividadReceptor = datosRecept.actividades[indiceSeleccionado].codigo;
                 }
@@ -2364,16 +2363,12 @@ namespace Facturador
                             try
                             {
                                 int bytesRead;
-                                // Reads until the server closes, or until no further bytes are
-                                // waiting right after a read. An IOException, a read timeout
-                                // included, is reported, and whatever arrived is still examined
-                                // below.
+                                // Reads until the server closes, so a reply in several segments
+                                // arrives whole. An IOException, a read timeout included, is
+                                // reported, and whatever arrived is still examined below.
                                 while ((bytesRead = stream.Read(buffer2, 0, buffer2.Length)) > 0)
                                 {
                                     memoryStream.Write(buffer2, 0, bytesRead);
-
-                                    // Si ya no hay más datos esperando, podemos salir
-                                    if (!stream.DataAvailable) break;
                                 }
                             }
                             catch (IOException exc)
@@ -2610,13 +2605,13 @@ namespace Facturador
 
         /// <summary>
         /// Takes the code at the same position in datosRecept.actividades, so it depends on the
-        /// combo having been filled from that list in the same order. Out-of-range positions leave
-        /// the field unchanged.
+        /// combo having been filled from that list in the same order. Out-of-range positions, and
+        /// any position when the lookup gave no list, leave the field unchanged.
         /// </summary>
         private void comboBoxActividadReceptor_SelectedIndexChanged(object sender, EventArgs e)
         {
             int indiceSeleccionado = comboBoxActividadReceptor.SelectedIndex;
-            if (indiceSeleccionado >= 0 && indiceSeleccionado < datosRecept.actividades.Count)
+            if (indiceSeleccionado >= 0 && indiceSeleccionado < (datosRecept?.actividades?.Count ?? 0))
             {
                 codigoActividadReceptor = datosRecept.actividades[indiceSeleccionado].codigo;
             }

@@ -709,19 +709,24 @@ namespace Servidor
                 string identificacion = contexto.Request.QueryString["identificacion"] ?? "";
                 if (contribuyentes[identificacion] is JObject contribuyente)
                 {
-                    cuerpo = new JObject
+                    var respuesta = new JObject
                     {
                         ["nombre"] = contribuyente["nombre"],
                         ["tipoIdentificacion"] = contribuyente["tipoIdentificacion"],
-                        ["situacion"] = new JObject { ["estado"] = "Inscrito" },
-                        ["actividades"] = new JArray(contribuyente["actividades"].Select(a => new JObject
+                        ["situacion"] = new JObject { ["estado"] = "Inscrito" }
+                    };
+                    // A taxpayer whose record lists no activities is answered without the list.
+                    if (contribuyente["actividades"] is JArray actividades)
+                    {
+                        respuesta["actividades"] = new JArray(actividades.Select(a => new JObject
                         {
                             ["estado"] = "A",
                             ["tipo"] = "P",
                             ["codigo"] = a["codigo"],
                             ["descripcion"] = a["descripcion"]
-                        }))
-                    };
+                        }));
+                    }
+                    cuerpo = respuesta;
                 }
                 else
                 {

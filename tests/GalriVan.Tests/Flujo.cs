@@ -79,7 +79,7 @@ namespace GalriVan.Tests
             TextBox id = Ui.Control<TextBox>(p, "textIdentificacion");
             id.Text = identificacion;
             Ui.Disparar(id, "OnLeave");
-            Ui.Esperar(() => Ui.Control<ComboBox>(p, "comboBoxActividadCodigo").Items.Count > 0);
+            Ui.Esperar(() => Ui.Control<ComboBox>(p, "comboBoxActividadCodigo").Text != "");
             Ui.Control<ComboBox>(p, "comboBoxProvincia").SelectedIndex = 0;
             Ui.Control<TextBox>(p, "textOtrasSenas").Text = "Del parque 100 metros al norte";
             Ui.Control<TextBox>(p, "textTelefono").Text = "24445555";
@@ -112,15 +112,15 @@ namespace GalriVan.Tests
         /// grid's number column.
         /// </summary>
         public static Panel PrepararVenta(string identificacion, System.Func<_InterfaceCentral, Panel> abrirVentas,
-            string precio = "250000", int cantidad = 2)
+            string precio = "250000", decimal cantidad = 2, string cliente = Cliente, string nombreCliente = "JUAN MORA CASTRO")
         {
             Registrar(identificacion);
             _InterfaceCentral central = Ingresar(identificacion);
-            AgregarCliente(central, Cliente);
+            AgregarCliente(central, cliente);
             AgregarProducto(central, "PC-01", Producto, precio);
             Panel p = abrirVentas(central);
             ComboBox receptor = Ui.Control<ComboBox>(p, "comboBoxNombreReceptor");
-            receptor.SelectedItem = "JUAN MORA CASTRO";
+            receptor.SelectedItem = nombreCliente;
             Ui.Esperar(() => Ui.Control<ComboBox>(p, "comboBoxActividadReceptor").Items.Count > 0);
             DataGridView grid = Ui.Control<DataGridView>(p, "dGVFilasFactura");
             grid.Rows.Add();

@@ -55,8 +55,10 @@ namespace GalriVan.Tests
                 Assert.Equal("4,680.00", Ui.Control<TextBox>(ventas, "textBoxIVAN").Text);
                 Assert.Equal("40,680.00", Ui.Control<TextBox>(ventas, "textBoxTotal").Text);
 
+                var montos = new System.Collections.Generic.List<string>();
                 dialogos.Al<VentanaExoneracion>(d =>
                 {
+                    montos.Add(d.MontoObtenido);
                     Button guardar = Ui.Control<Button>(d, "buttonGuardar");
                     guardar.PerformClick();
                     Ui.Control<TextBox>(d, "textBoxNumeroExoneracion").Text = "AL-00012345-24";
@@ -72,11 +74,39 @@ namespace GalriVan.Tests
                 Assert.Equal("38,880.00", Ui.Control<TextBox>(ventas, "textBoxTotal").Text);
 
                 Assert.Equal("Estado: Aceptado", Flujo.Procesar(ventas));
+                // Building the line asks again for the exoneration of that same line.
+                Assert.Equal(new[] { "36000.00000", "36000.00000" }, montos);
                 XmlDocument firmado = Firmado(ventas);
                 XmlElement exoneracion = (XmlElement)firmado.GetElementsByTagName("Exoneracion").Cast<XmlNode>().Single();
                 Assert.Equal("5", exoneracion["TarifaExonerada"].InnerText);
                 Assert.Equal("1800.00000", exoneracion["MontoExoneracion"].InnerText);
                 Assert.Equal("38880.00000", firmado.GetElementsByTagName("TotalComprobante")[0].InnerText);
+            });
+        }
+
+        [Fact]
+        public void UnaCantidadConDecimalesLlegaALaLineaYALosTotales()
+        {
+            Ui.Prueba(dialogos =>
+            {
+                Panel ventas = Flujo.PrepararVenta(Flujo.Empresa, c => Flujo.Pantalla(c, "buttonVentas", "panelVentas"), "1000", 2.5m);
+                Assert.Equal("Estado: Aceptado", Flujo.Procesar(ventas));
+                XmlDocument firmado = Firmado(ventas);
+                Assert.Equal("2.5", firmado.GetElementsByTagName("Cantidad")[0].InnerText);
+                Assert.Equal("2500.00000", firmado.GetElementsByTagName("TotalMercanciasGravadas")[0].InnerText);
+            });
+        }
+
+        [Fact]
+        public void UnReceptorSinActividadesEnLaConsultaRecibeLaActividadPorDefecto()
+        {
+            Ui.Prueba(dialogos =>
+            {
+                Panel ventas = Flujo.PrepararVenta(Flujo.Empresa, c => Flujo.Pantalla(c, "buttonVentas", "panelVentas"),
+                    cliente: "300200300", nombreCliente: "ASOCIACION DEPORTIVA DEL BARRIO");
+                Assert.Equal("9609.0-Otras actividades de servicios personales n.c.p", Ui.Control<ComboBox>(ventas, "comboBoxActividadReceptor").Text);
+                Assert.False(dialogos.Hay("error inesperado"));
+                Assert.Equal("Estado: Aceptado", Flujo.Procesar(ventas));
             });
         }
     }
