@@ -18,7 +18,7 @@ namespace Facturador
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(VentanaValidacion));
-            this.labelTipo = new System.Windows.Forms.Label();
+            this.labelRecuperarContraseña = new System.Windows.Forms.Label();
             this.textBoxIdentificacion = new System.Windows.Forms.TextBox();
             this.label2 = new System.Windows.Forms.Label();
             this.textBoxContraseña = new System.Windows.Forms.TextBox();
@@ -32,18 +32,18 @@ namespace Facturador
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxLogo)).BeginInit();
             this.SuspendLayout();
             // 
-            // labelTipo
+            // labelRecuperarContraseña
             // 
-            this.labelTipo.AutoSize = true;
-            this.labelTipo.Font = new System.Drawing.Font("Microsoft Sans Serif", 11F, System.Drawing.FontStyle.Bold);
-            this.labelTipo.Location = new System.Drawing.Point(155, 363);
-            this.labelTipo.Name = "labelTipo";
-            this.labelTipo.Size = new System.Drawing.Size(175, 18);
-            this.labelTipo.TabIndex = 197;
-            this.labelTipo.Text = "Recuperar contraseña";
-            this.labelTipo.Click += new System.EventHandler(this.labelTipo_Click);
-            this.labelTipo.MouseLeave += new System.EventHandler(this.labelTipo_MouseLeave);
-            this.labelTipo.MouseMove += new System.Windows.Forms.MouseEventHandler(this.labelTipo_MouseMove);
+            this.labelRecuperarContraseña.AutoSize = true;
+            this.labelRecuperarContraseña.Font = new System.Drawing.Font("Microsoft Sans Serif", 11F, System.Drawing.FontStyle.Bold);
+            this.labelRecuperarContraseña.Location = new System.Drawing.Point(155, 363);
+            this.labelRecuperarContraseña.Name = "labelRecuperarContraseña";
+            this.labelRecuperarContraseña.Size = new System.Drawing.Size(175, 18);
+            this.labelRecuperarContraseña.TabIndex = 197;
+            this.labelRecuperarContraseña.Text = "Recuperar contraseña";
+            this.labelRecuperarContraseña.Click += new System.EventHandler(this.labelRecuperarContraseña_Click);
+            this.labelRecuperarContraseña.MouseLeave += new System.EventHandler(this.labelRecuperarContraseña_MouseLeave);
+            this.labelRecuperarContraseña.MouseMove += new System.Windows.Forms.MouseEventHandler(this.labelRecuperarContraseña_MouseMove);
             // 
             // textBoxIdentificacion
             // 
@@ -164,7 +164,7 @@ namespace Facturador
             this.Controls.Add(this.label3);
             this.Controls.Add(this.textBoxIdentificacion);
             this.Controls.Add(this.label2);
-            this.Controls.Add(this.labelTipo);
+            this.Controls.Add(this.labelRecuperarContraseña);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "VentanaValidacion";
             this.Text = "Sistema de facturación GalriVan";
@@ -176,7 +176,7 @@ namespace Facturador
 
         #endregion
 
-        private System.Windows.Forms.Label labelTipo;
+        private System.Windows.Forms.Label labelRecuperarContraseña;
         private System.Windows.Forms.TextBox textBoxIdentificacion;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.TextBox textBoxContraseña;

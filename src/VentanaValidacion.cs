@@ -221,7 +221,7 @@ namespace Facturador
             Funciones.ResaltarColorBoton(buttonCrearUsuario);
         }
 
-        private void labelTipo_Click(object sender, EventArgs e)
+        private void labelRecuperarContraseña_Click(object sender, EventArgs e)
         {
             try
             {
@@ -268,7 +268,7 @@ namespace Facturador
             }
         }
 
-        private void labelTipo_MouseLeave(object sender, EventArgs e)
+        private void labelRecuperarContraseña_MouseLeave(object sender, EventArgs e)
         {
             Color colorMouseLeave = Color.FromArgb(
                     byte.Parse(Datos.configuracion.Colores.Panel.A),
@@ -277,10 +277,10 @@ namespace Facturador
                     byte.Parse(Datos.configuracion.Colores.Panel.B)
             );
 
-            this.labelTipo.BackColor = colorMouseLeave;
+            this.labelRecuperarContraseña.BackColor = colorMouseLeave;
         }
 
-        private void labelTipo_MouseMove(object sender, MouseEventArgs e)
+        private void labelRecuperarContraseña_MouseMove(object sender, MouseEventArgs e)
         {
             Color colorMouseMove = Color.FromArgb(
                 byte.Parse(Datos.configuracion.Colores.Otros.A),
@@ -289,7 +289,7 @@ namespace Facturador
                 byte.Parse(Datos.configuracion.Colores.Otros.B)
             );
 
-            this.labelTipo.BackColor = colorMouseMove;
+            this.labelRecuperarContraseña.BackColor = colorMouseMove;
         }
 
         #endregion

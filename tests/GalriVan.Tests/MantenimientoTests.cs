@@ -80,7 +80,7 @@ namespace GalriVan.Tests
                 var login = new VentanaValidacion();
                 login.Show();
                 Ui.Control<TextBox>(login, "textBoxIdentificacion").Text = Flujo.Empresa;
-                Ui.Disparar(Ui.Control<Label>(login, "labelTipo"), "OnClick");
+                Ui.Disparar(Ui.Control<Label>(login, "labelRecuperarContraseña"), "OnClick");
                 Assert.True(dialogos.Hay("Se ha enviado una contraseña temporal"));
 
                 string correo = Directory.GetDirectories(Path.Combine(Entorno.CarpetaServidor, "salida"), "*_recuperacion_" + Flujo.Empresa)
@@ -89,7 +89,7 @@ namespace GalriVan.Tests
                 Assert.NotNull(Flujo.Ingresar(Flujo.Empresa, temporal));
 
                 Entorno.SinServidor();
-                Ui.Disparar(Ui.Control<Label>(login, "labelTipo"), "OnClick");
+                Ui.Disparar(Ui.Control<Label>(login, "labelRecuperarContraseña"), "OnClick");
                 Assert.True(dialogos.Hay("No se pudo conectar al servidor"));
             });
         }
