@@ -976,10 +976,10 @@ namespace Facturador
             // Limpiar el panel antes de mostrar la activación
             panelPrincipal.Controls.Clear();
 
-            var ventanaVentanaActivar = new VentanaActivar();
+            var ventanaActivar = new VentanaActivar();
 
             // Buscar el panel dentro del formulario
-            var panelEncontrado = ventanaVentanaActivar.Controls.Find("panelActivar", true).FirstOrDefault() as Panel;
+            var panelEncontrado = ventanaActivar.Controls.Find("panelActivar", true).FirstOrDefault() as Panel;
 
             // Agregar el panel al contenedor
             panelPrincipal.Controls.Add(panelEncontrado);
