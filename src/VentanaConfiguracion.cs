@@ -113,7 +113,7 @@ namespace Facturador
         private Label labelPlan;
         private TextBox textBoxEmailActividad;
         private Button buttonAgregarEmail;
-        private Label label1ColorOtros;
+        private Label labelColorOtros;
         private Label labelColorBotones;
         private TextBox textBoxPassword;
         private Label label7;
@@ -136,7 +136,7 @@ namespace Facturador
                 byte.Parse(Datos.configuracion.Colores.Otros.G),
                 byte.Parse(Datos.configuracion.Colores.Otros.B)
             );
-            this.label1ColorOtros.BackColor = c;
+            this.labelColorOtros.BackColor = c;
 
             ToolTip textBoxNombreComercialToolTip = new ToolTip();
             textBoxNombreComercialToolTip.AutoPopDelay = 5000;
@@ -178,13 +178,13 @@ namespace Facturador
             // Llenar el diccionario de provincias
             foreach (DataRow row in Datos.dataTableZonas.Rows)
             {
-                int CodigoProvinciaea = int.Parse(row["CodigoProvincia"].ToString());
+                int codigoProvincia = int.Parse(row["CodigoProvincia"].ToString());
                 string provincia = row["Provincia"].ToString();
 
                 // Si la provincia no está en el diccionario, agregarla
                 if (!provinciasUnicas.ContainsKey(provincia))
                 {
-                    provinciasUnicas.Add(provincia, CodigoProvinciaea);
+                    provinciasUnicas.Add(provincia, codigoProvincia);
                 }
             }
 
@@ -382,8 +382,8 @@ namespace Facturador
                 return;
             }
 
-            string CodigoProvinciaSeleccionado = comboBoxProvincia.SelectedItem.ToString();
-            string CodigoCantonSeleccionado = comboBoxCanton.SelectedItem.ToString();
+            string provinciaSeleccionada = comboBoxProvincia.SelectedItem.ToString();
+            string cantonSeleccionado = comboBoxCanton.SelectedItem.ToString();
 
             Datos.ubicacionesEmisor[1] = (byte)comboBoxCanton.SelectedIndex;
 
@@ -393,12 +393,12 @@ namespace Facturador
                 // Recorrer las filas del DataTable
                 foreach (DataRow row in Datos.dataTableZonas.Rows)
                 {
-                    string CodigoProvincia = row["Provincia"]?.ToString() ?? "";
-                    string Canton = row["Canton"]?.ToString() ?? "";
+                    string provincia = row["Provincia"]?.ToString() ?? "";
+                    string canton = row["Canton"]?.ToString() ?? "";
                     string distritoCodigo = row["CodigoDistrito"]?.ToString() ?? "0";
 
                     // Solo agregar distritos válidos
-                    if (CodigoProvincia == CodigoProvinciaSeleccionado && Canton == CodigoCantonSeleccionado && 
+                    if (provincia == provinciaSeleccionada && canton == cantonSeleccionado && 
                         int.TryParse(distritoCodigo, out int CodigoDistrito) && CodigoDistrito != 0)
                     {
                         string distrito = row["Distrito"]?.ToString() ?? "";
@@ -428,7 +428,7 @@ namespace Facturador
             }
         }
 
-        private void comboBox3_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboBoxCanton_SelectedIndexChanged(object sender, EventArgs e)
         {
             asignarDistritos();
         }
@@ -444,8 +444,8 @@ namespace Facturador
                     throw new InvalidOperationException("Debe seleccionar una provincia y un cantón antes de continuar.");
                 }
 
-                string CodigoProvinciaSeleccionado = comboBoxProvincia.SelectedItem.ToString();
-                string CodigoCantonSeleccionado = comboBoxCanton.SelectedItem.ToString();
+                string provinciaSeleccionada = comboBoxProvincia.SelectedItem.ToString();
+                string cantonSeleccionado = comboBoxCanton.SelectedItem.ToString();
 
                 Datos.ubicacionesEmisor[1] = (byte)comboBoxCanton.SelectedIndex;
 
@@ -454,11 +454,11 @@ namespace Facturador
                 {
                     try
                     {
-                        string CodigoProvincia = row["Provincia"]?.ToString() ?? string.Empty;
-                        string Canton = row["Canton"]?.ToString() ?? string.Empty;
+                        string provincia = row["Provincia"]?.ToString() ?? string.Empty;
+                        string canton = row["Canton"]?.ToString() ?? string.Empty;
 
                         // Solo agregar distritos válidos
-                        if (CodigoProvincia == CodigoProvinciaSeleccionado && Canton == CodigoCantonSeleccionado &&
+                        if (provincia == provinciaSeleccionada && canton == cantonSeleccionado &&
                             int.TryParse(row["CodigoDistrito"]?.ToString(), out int CodigoDistrito) && CodigoDistrito != 0)
                         {
                             string distrito = row["Distrito"]?.ToString() ?? string.Empty;
@@ -513,7 +513,7 @@ namespace Facturador
                     throw new InvalidOperationException("Debe seleccionar una provincia antes de continuar.");
                 }
 
-                string CodigoProvinciaSeleccionado = comboBoxProvincia.SelectedItem.ToString();
+                string provinciaSeleccionada = comboBoxProvincia.SelectedItem.ToString();
 
                 Datos.ubicacionesEmisor[0] = (byte)comboBoxProvincia.SelectedIndex;
 
@@ -522,10 +522,10 @@ namespace Facturador
                 {
                     try
                     {
-                        string CodigoProvincia = row["Provincia"]?.ToString() ?? string.Empty;
+                        string provincia = row["Provincia"]?.ToString() ?? string.Empty;
 
                         // Solo agregar cantones únicos
-                        if (CodigoProvincia == CodigoProvinciaSeleccionado )
+                        if (provincia == provinciaSeleccionada )
                         {
                             string canton = row["Canton"]?.ToString() ?? string.Empty;
 
@@ -572,7 +572,7 @@ namespace Facturador
             }
         }
 
-        private void comboBox2_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboBoxProvincia_SelectedIndexChanged(object sender, EventArgs e)
         {
             asignarCantones();
         }
@@ -587,9 +587,9 @@ namespace Facturador
                 return;
             }
 
-            string CodigoProvinciaSeleccionado = comboBoxProvincia.SelectedItem.ToString();
-            string CodigoCantonSeleccionado = comboBoxCanton.SelectedItem.ToString();
-            string CodigoDistritoSeleccionado = comboBoxDistrito.SelectedItem.ToString();
+            string provinciaSeleccionada = comboBoxProvincia.SelectedItem.ToString();
+            string cantonSeleccionado = comboBoxCanton.SelectedItem.ToString();
+            string distritoSeleccionado = comboBoxDistrito.SelectedItem.ToString();
 
             Datos.ubicacionesEmisor[2] = (byte)comboBoxDistrito.SelectedIndex;
 
@@ -597,15 +597,15 @@ namespace Facturador
             {
                 foreach (DataRow row in Datos.dataTableZonas.Rows)
                 {
-                    string CodigoProvincia = row["Provincia"]?.ToString() ?? "";
-                    string Canton = row["Canton"]?.ToString() ?? "";
-                    string Distrito = row["Distrito"]?.ToString() ?? "";
+                    string provincia = row["Provincia"]?.ToString() ?? "";
+                    string canton = row["Canton"]?.ToString() ?? "";
+                    string distrito = row["Distrito"]?.ToString() ?? "";
                     string barrioCodigo = row["CodigoBarrio"]?.ToString() ?? "0";
 
                     // Solo agregar barrios válidos (codigo_barrio != 0)
-                    if (CodigoProvincia == CodigoProvinciaSeleccionado &&
-                        Canton == CodigoCantonSeleccionado &&
-                        Distrito == CodigoDistritoSeleccionado &&
+                    if (provincia == provinciaSeleccionada &&
+                        canton == cantonSeleccionado &&
+                        distrito == distritoSeleccionado &&
                         int.TryParse(barrioCodigo, out int CodigoBarrio) &&
                         CodigoBarrio != 0)
                     {
@@ -642,7 +642,7 @@ namespace Facturador
             asignarBarrios();
         }
 
-        private void textBox4_TextChanged(object sender, EventArgs e)
+        private void textBoxPin_TextChanged(object sender, EventArgs e)
         {
             try
             {
@@ -734,7 +734,7 @@ namespace Facturador
         {
         }
 
-        private void LabelLlaveCriptografica(object sender, EventArgs e)
+        private void labelLlaveCriptografica_Click(object sender, EventArgs e)
         {
             try
             {
@@ -1013,7 +1013,7 @@ namespace Facturador
             asignarConsecutivoInicial("Seleccione su última nota de débito electrónica XML emitida", "una nota de débito electrónica", "02", textBoxSucursalND, textBoxCajaND, textBoxTipoDocND, textBoxConsecutivoND);
         }
 
-        private void label1NC_Click(object sender, EventArgs e)
+        private void labelNC_Click(object sender, EventArgs e)
         {
             asignarConsecutivoInicial("Seleccione su última nota de crédito electrónica XML emitida", "una nota de crédito electrónica", "03", textBoxSucursalNC, textBoxCajaNC, textBoxTipoDocNC, textBoxConsecutivoNC);
         }
@@ -1240,7 +1240,7 @@ namespace Facturador
                 {
                     Panel = CrearColor(panelConfiguracion.BackColor),
                     Botones = CrearColor(labelColorBotones.BackColor),
-                    Otros = CrearColor(label1ColorOtros.BackColor)
+                    Otros = CrearColor(labelColorOtros.BackColor)
                 }
             };
 
@@ -1397,7 +1397,7 @@ namespace Facturador
                     // Mostrar el cuadro de diálogo y aplicar el color si el usuario lo selecciona
                     if (colorDialog.ShowDialog() == DialogResult.OK)
                     {
-                        label1ColorOtros.BackColor = colorDialog.Color;
+                        labelColorOtros.BackColor = colorDialog.Color;
                     }
                 }
             }
@@ -1602,7 +1602,7 @@ namespace Facturador
             this.panelConfiguracion = new System.Windows.Forms.Panel();
             this.textBoxPassword = new System.Windows.Forms.TextBox();
             this.label7 = new System.Windows.Forms.Label();
-            this.label1ColorOtros = new System.Windows.Forms.Label();
+            this.labelColorOtros = new System.Windows.Forms.Label();
             this.labelColorBotones = new System.Windows.Forms.Label();
             this.textBoxEmailActividad = new System.Windows.Forms.TextBox();
             this.buttonAgregarEmail = new System.Windows.Forms.Button();
@@ -1699,7 +1699,7 @@ namespace Facturador
             // 
             this.panelConfiguracion.Controls.Add(this.textBoxPassword);
             this.panelConfiguracion.Controls.Add(this.label7);
-            this.panelConfiguracion.Controls.Add(this.label1ColorOtros);
+            this.panelConfiguracion.Controls.Add(this.labelColorOtros);
             this.panelConfiguracion.Controls.Add(this.labelColorBotones);
             this.panelConfiguracion.Controls.Add(this.textBoxEmailActividad);
             this.panelConfiguracion.Controls.Add(this.buttonAgregarEmail);
@@ -1813,13 +1813,13 @@ namespace Facturador
             this.label7.TabIndex = 735;
             this.label7.Text = "Password:";
             // 
-            // label1ColorOtros
+            // labelColorOtros
             // 
-            this.label1ColorOtros.AutoSize = true;
-            this.label1ColorOtros.Location = new System.Drawing.Point(1191, 657);
-            this.label1ColorOtros.Name = "label1ColorOtros";
-            this.label1ColorOtros.Size = new System.Drawing.Size(0, 13);
-            this.label1ColorOtros.TabIndex = 733;
+            this.labelColorOtros.AutoSize = true;
+            this.labelColorOtros.Location = new System.Drawing.Point(1191, 657);
+            this.labelColorOtros.Name = "labelColorOtros";
+            this.labelColorOtros.Size = new System.Drawing.Size(0, 13);
+            this.labelColorOtros.TabIndex = 733;
             // 
             // labelColorBotones
             // 
@@ -1889,7 +1889,7 @@ namespace Facturador
             this.textBoxPin.Size = new System.Drawing.Size(361, 22);
             this.textBoxPin.TabIndex = 724;
             this.textBoxPin.UseSystemPasswordChar = true;
-            this.textBoxPin.TextChanged += new System.EventHandler(this.textBox4_TextChanged);
+            this.textBoxPin.TextChanged += new System.EventHandler(this.textBoxPin_TextChanged);
             // 
             // label17
             // 
@@ -1951,7 +1951,7 @@ namespace Facturador
             this.labelLlaveCriptografica.Size = new System.Drawing.Size(343, 22);
             this.labelLlaveCriptografica.TabIndex = 719;
             this.labelLlaveCriptografica.Text = "Toque aquí y cargue su llave criptográfica";
-            this.labelLlaveCriptografica.Click += new System.EventHandler(this.LabelLlaveCriptografica);
+            this.labelLlaveCriptografica.Click += new System.EventHandler(this.labelLlaveCriptografica_Click);
             // 
             // label2
             // 
@@ -2096,7 +2096,7 @@ namespace Facturador
             this.comboBoxCanton.Name = "comboBoxCanton";
             this.comboBoxCanton.Size = new System.Drawing.Size(334, 24);
             this.comboBoxCanton.TabIndex = 704;
-            this.comboBoxCanton.SelectedIndexChanged += new System.EventHandler(this.comboBox3_SelectedIndexChanged);
+            this.comboBoxCanton.SelectedIndexChanged += new System.EventHandler(this.comboBoxCanton_SelectedIndexChanged);
             // 
             // comboBoxProvincia
             // 
@@ -2106,7 +2106,7 @@ namespace Facturador
             this.comboBoxProvincia.Name = "comboBoxProvincia";
             this.comboBoxProvincia.Size = new System.Drawing.Size(317, 24);
             this.comboBoxProvincia.TabIndex = 703;
-            this.comboBoxProvincia.SelectedIndexChanged += new System.EventHandler(this.comboBox2_SelectedIndexChanged);
+            this.comboBoxProvincia.SelectedIndexChanged += new System.EventHandler(this.comboBoxProvincia_SelectedIndexChanged);
             // 
             // comboBoxTipoIdentificacion
             // 
@@ -2305,7 +2305,7 @@ namespace Facturador
             this.labelNC.Size = new System.Drawing.Size(227, 22);
             this.labelNC.TabIndex = 673;
             this.labelNC.Text = "Nota de crédito electrónica";
-            this.labelNC.Click += new System.EventHandler(this.label1NC_Click);
+            this.labelNC.Click += new System.EventHandler(this.labelNC_Click);
             // 
             // textBoxConsecutivoTE
             // 
