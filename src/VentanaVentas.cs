@@ -236,22 +236,19 @@ namespace Facturador
             // These display texts are looked up as keys of Datos.tiposComprobante in
             // buttonProcesar_Click to get the XML root tag, type code and namespace. Text that is
             // not a key falls back to placeholder values.
-            var items1 = new[] { "Factura electrónica", "Tiquete electrónico", "Factura electrónica de exportación" };
-            comboBoxTipoComprobante.Items.AddRange(items1);
+            comboBoxTipoComprobante.Items.AddRange(new[] { "Factura electrónica", "Tiquete electrónico", "Factura electrónica de exportación" });
             if (comboBoxTipoComprobante.Items.Count > 0)
                 comboBoxTipoComprobante.SelectedIndex = 0; // Selecciona el primer elemento solo si existe
 
             // Each text is turned into a sale-condition code through Datos.condicionesVenta during
             // processing; text matching no value becomes code 01.
-            var items2 = new[] { "Contado", "Crédito", "Consignación", "Apartado" };
-            comboBoxCondicionVenta.Items.AddRange(items2);
+            comboBoxCondicionVenta.Items.AddRange(new[] { "Contado", "Crédito", "Consignación", "Apartado" });
             if (comboBoxCondicionVenta.Items.Count > 0)
                 comboBoxCondicionVenta.SelectedIndex = 0; // Selecciona el primer elemento solo si existe
 
             // Item order matters: the customer lookup selects index 5, the last item, when the
             // receiver is not found or has no activities.
-            var items4 = new[] { "Cédula Física", "Cédula Jurídica", "DIMEX", "NITE", "Extranjero No Domiciliado", "No Contribuyente" };
-            comboBoxTipoIdentificacionReceptor.Items.AddRange(items4);
+            comboBoxTipoIdentificacionReceptor.Items.AddRange(new[] { "Cédula Física", "Cédula Jurídica", "DIMEX", "NITE", "Extranjero No Domiciliado", "No Contribuyente" });
             if (comboBoxTipoIdentificacionReceptor.Items.Count > 0)
                 comboBoxTipoIdentificacionReceptor.SelectedIndex = 0; // Selecciona el primer elemento solo si existe
 
