@@ -108,7 +108,7 @@ namespace Facturador
             this.comboBoxNombreReceptor.Name = "comboBoxNombreReceptor";
             this.comboBoxNombreReceptor.Size = new System.Drawing.Size(485, 24);
             this.comboBoxNombreReceptor.TabIndex = 2;
-            this.comboBoxNombreReceptor.SelectedIndexChanged += new System.EventHandler(this.comboBoxNombre_SelectedIndexChanged);
+            this.comboBoxNombreReceptor.SelectedIndexChanged += new System.EventHandler(this.comboBoxNombreReceptor_SelectedIndexChanged);
             // 
             // label1
             // 

@@ -108,7 +108,7 @@ namespace Facturador
         string ultimoConsecutivoUsado = "XxXxXx";
         /// <summary>
         /// Receiver data deserialized from the tax authority's public lookup in
-        /// comboBoxNombre_SelectedIndexChanged. It stays null until a lookup succeeds. Its
+        /// comboBoxNombreReceptor_SelectedIndexChanged. It stays null until a lookup succeeds. Its
         /// activities list is read by position to match the items of comboBoxActividadReceptor.
         /// </summary>
         DatosReceptor datosRecept;
@@ -620,7 +620,7 @@ namespace Facturador
         // ==============================
         // UI para llenar el formulario
         // ==============================
-        private async void comboBoxNombre_SelectedIndexChanged(object sender, EventArgs e)
+        private async void comboBoxNombreReceptor_SelectedIndexChanged(object sender, EventArgs e)
         {
 
             // Fills the receiver fields from the customers table, then asks the tax authority's
@@ -650,7 +650,7 @@ namespace Facturador
 
             #region Recibe la identificación del cliente/empresa de la entrada
 
-            string identificacinReceptor = Datos.direccionAPI + "/fe/ae?identificacion=" + comboBoxIdentificacionReceptor.Text;
+            string url = Datos.direccionAPI + "/fe/ae?identificacion=" + comboBoxIdentificacionReceptor.Text;
 
             #endregion
 
@@ -661,7 +661,7 @@ namespace Facturador
                 // actividades, codigo and descripcion.
                 using (HttpClient client = new HttpClient())
                 { // La clase HttpClient es la forma estándar, sencilla y correcta en .NET para llamar a servicios REST.
-                    var response = await client.GetAsync(identificacinReceptor);
+                    var response = await client.GetAsync(url);
                     // A non-success status selects the last identification type and returns
                     // without touching comboBoxActividadReceptor or datosRecept.
                     if (response.IsSuccessStatusCode)
@@ -1039,19 +1039,19 @@ namespace Facturador
         #region Métodos para leer Excel
         /// <summary>
         /// Adds a grid row by position. Rows.Add receives every parameter except impuestoMonto and
-        /// baseImponible, in the column order of ConfigurarGrid. subTotalNeto01 therefore lands in
-        /// Descuento, subTotalNeto02 in SubtotalNeto, impuestoTarifa in TarifaIVA and exoneracion
+        /// baseImponible, in the column order of ConfigurarGrid. descuento therefore lands in
+        /// Descuento, subTotalNeto in SubtotalNeto, impuestoTarifa in TarifaIVA and exoneracion
         /// in the Exonerar checkbox.
         /// </summary>
         public void AgregarFilaFactura
 
            (string cabys, string codigoTipo, string codigoComercial, string codigoUnidad, string partidaArancelaria, string cantidad, string detalle,
-            string precioUnitario, string subTotal, string subTotalNeto01, string subTotalNeto02, string impuestoTarifa, string impuestoMonto,
+            string precioUnitario, string subTotal, string descuento, string subTotalNeto, string impuestoTarifa, string impuestoMonto,
            string baseImponible, bool exoneracion, string tipoExoneracion, string institucion, string fechaEmision, string numeroDocumento,
             string articulo, string inciso, string porcentajeExoneracion,
             string montoExonerado, string ivaNeto, string montoTotalLinea)
         {
-            dGVFilasFactura.Rows.Add(cabys, codigoTipo, codigoComercial, codigoUnidad, partidaArancelaria, cantidad, detalle, precioUnitario, subTotal, subTotalNeto01, subTotalNeto02,
+            dGVFilasFactura.Rows.Add(cabys, codigoTipo, codigoComercial, codigoUnidad, partidaArancelaria, cantidad, detalle, precioUnitario, subTotal, descuento, subTotalNeto,
                 impuestoTarifa, exoneracion, tipoExoneracion, institucion, fechaEmision, numeroDocumento, articulo, inciso, porcentajeExoneracion, montoExonerado, ivaNeto, montoTotalLinea
                 );
         }
@@ -1290,8 +1290,8 @@ namespace Facturador
             {
                 // Asks the company server for the next consecutive with one newline-terminated
                 // JSON request, then reads the whole reply as the consecutive text.
-                using (TcpClient cliente1 = new TcpClient(Datos.direccionIP, Datos.puerto))
-                using (NetworkStream stream = cliente1.GetStream())
+                using (TcpClient cliente = new TcpClient(Datos.direccionIP, Datos.puerto))
+                using (NetworkStream stream = cliente.GetStream())
                 {
                     string entorno = radioButtonProduccion.Checked ?
                         "Produccion" : radioButtonPruebas.Checked ? "Pruebas" : "Desconocido";
@@ -1316,7 +1316,7 @@ namespace Facturador
                     stream.Flush(); // asegúrate de enviar todo antes de cerrar
                    
                     // Cerrar el envío del cliente (fin del mensaje)
-                    cliente1.Client.Shutdown(SocketShutdown.Send);
+                    cliente.Client.Shutdown(SocketShutdown.Send);
                     // Leer toda la respuesta del servidor
                     using (MemoryStream ms = new MemoryStream())
                     {
@@ -1391,10 +1391,10 @@ namespace Facturador
                 string ultimoConsecutivoFactura = comprobanteGuardado.Consecutivo.ToString();
                 if (string.CompareOrdinal(consulta.Substring(10), ultimoConsecutivoFactura) < 0)
                 {
-                    string parte5Primeros = consulta.Substring(0, 10);
+                    string prefijo = consulta.Substring(0, 10);
                     uint numero = uint.Parse(ultimoConsecutivoFactura) + 1;
-                    string parte5Otros = numero.ToString("D10");
-                    consulta = parte5Primeros + parte5Otros;
+                    string consecutivoSiguiente = numero.ToString("D10");
+                    consulta = prefijo + consecutivoSiguiente;
                 }
             }
 
@@ -1407,8 +1407,8 @@ namespace Facturador
 
             #region 1.- Generación de clave electronica
 
-            string ClaveSituacion = "506"; // código de país
-            string ClaveTipoDocumento = "1";
+            string ClaveCodigoPais = "506"; // código de país
+            string ClaveSituacion = "1";
             #endregion
             #region PASO 1.1.- Creación de consecutivo unico de 8 dígitos internos del emisor.
 
@@ -1424,15 +1424,15 @@ namespace Facturador
             #endregion
             // 2.- se procede a crear la bolsa de información
             #region 2.1.- Los datos introducidos en los comboBox deben ser transformados en informacion.
-            var ia = DateTimeOffset.Now;     // para fechaEmision XML y Clave
+            var ahora = DateTimeOffset.Now;     // para fechaEmision XML y Clave
 
             // One instant feeds both FechaEmision and the date inside the key, so the two always
             // agree. K appends the local UTC offset.
-            string fechaEmision = ia.ToString("yyyy-MM-dd'T'HH:mm:ssK");
+            string fechaEmision = ahora.ToString("yyyy-MM-dd'T'HH:mm:ssK");
             // Builds the 50-digit key: country code (3), date ddMMyy (6), emitter identification
             // left-padded with zeros to 12, consecutive (20), the digit 1 (1) and the random part
             // (8). A 9-digit identification gets three leading zeros.
-            string claveNumerica = ClaveSituacion + ia.ToString("ddMMyy") + Datos.configuracion.Usuario.Identificacion.PadLeft(12, '0') + consulta + ClaveTipoDocumento + idUnico;
+            string claveNumerica = ClaveCodigoPais + ahora.ToString("ddMMyy") + Datos.configuracion.Usuario.Identificacion.PadLeft(12, '0') + consulta + ClaveSituacion + idUnico;
 
             // SelectedValue is the currency key bound in the constructor, such as CRC, and becomes
             // CodigoMoneda.
@@ -1607,7 +1607,7 @@ namespace Facturador
                 XmlElement Emisor_Telefono = documento.CreateElement("Telefono");
                 emisor.AppendChild(Emisor_Telefono);
 
-                AgregarNodo(documento, Emisor_Telefono, "CodigoPais", ClaveSituacion);
+                AgregarNodo(documento, Emisor_Telefono, "CodigoPais", ClaveCodigoPais);
                 AgregarNodo(documento, Emisor_Telefono, "NumTelefono", Datos.configuracion.Usuario.Telefono);
                 AgregarNodo(documento, emisor, "CorreoElectronico", EmisorComercial_email);
 
@@ -2036,7 +2036,7 @@ namespace Facturador
             labelProceso.Text = "Enviando...";
             string rutaP12 = ""; //certificado para firmar
             string contrasena = "";
-            string entorno2 = "";
+            string ambiente = "";
             // The environment radio buttons choose both the certificate source and the environment
             // tag sent with the document. With neither checked, the certificate path, PIN and tag
             // stay empty.
@@ -2045,7 +2045,7 @@ namespace Facturador
             {
                 rutaP12 = @"E:\Servidor\Trabajo 2025\Llave criptografica pruebas\012345678901.p12";//ruta de laves criptográficas
                 contrasena = "PIN_PRUEBAS_PLACEHOLDER";
-                entorno2 = "api-stag";
+                ambiente = "api-stag";
 
 
             }
@@ -2055,7 +2055,7 @@ namespace Facturador
                 // looks for the file in the application's key folder under Documents.
                 rutaP12 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Facturador GalriVan", "llaveCriptografica", Datos.configuracion.LlaveCriptografica.Archivo); // Ruta segura
                 contrasena = Datos.configuracion.LlaveCriptografica.Pin;
-                entorno2 = "api-prod";
+                ambiente = "api-prod";
             }
 
             #region Aplicación del X509Certificate2 para firmar el documento - CON CATCH DE ERRORES
@@ -2223,16 +2223,16 @@ namespace Facturador
             #endregion
 
             // Comprobante XML firmado
-            string XMLEnBase64 = "";
-            // Despite its name, XMLEnBase64 receives the signed file's plain text, and that text
-            // is what goes out as contenidoXml.
+            string contenidoXmlFirmado = "";
+            // contenidoXmlFirmado receives the signed file's plain text, and that text is what goes
+            // out as contenidoXml.
             string rutaComprobanteFirmado = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Facturador GalriVan", "temp", consulta + "_fact_firmado.xml");
 
             try
             {
                 if (File.Exists(rutaComprobanteFirmado))
                 {
-                    XMLEnBase64 = File.ReadAllText(rutaComprobanteFirmado, Encoding.UTF8);
+                    contenidoXmlFirmado = File.ReadAllText(rutaComprobanteFirmado, Encoding.UTF8);
                 }
                 else
                 {
@@ -2282,7 +2282,7 @@ namespace Facturador
                 y obtener el estado del comprobante ante Hacienda.
             */
             string receivedData = "";
-            string data = "";
+            string estado = "";
             try
             {
                 // 1. Ruta del archivo del logo
@@ -2313,20 +2313,20 @@ namespace Facturador
                 // Opens a second connection to the same server, with 10-second send and receive
                 // timeouts. One newline-terminated JSON line carries the environment tag, key,
                 // date, party identifications, sending credentials, signed XML and logo.
-                using (TcpClient cliente1 = new TcpClient())
+                using (TcpClient cliente = new TcpClient())
                 {
-                    cliente1.ReceiveTimeout = 10000;
-                    cliente1.SendTimeout = 10000;
+                    cliente.ReceiveTimeout = 10000;
+                    cliente.SendTimeout = 10000;
 
-                    cliente1.Connect(Datos.direccionIP, Datos.puerto);
+                    cliente.Connect(Datos.direccionIP, Datos.puerto);
 
-                    using (NetworkStream stream = cliente1.GetStream())
+                    using (NetworkStream stream = cliente.GetStream())
                     using (StreamReader reader = new StreamReader(stream, Encoding.UTF8))
                     {
                         var solicitud = new
                         {
                             peticion = "enviarXML",
-                            ambiente = entorno2,
+                            ambiente = ambiente,
                             clave = recepcion.clave,
                             fecha = recepcion.fecha,
                             tipoEmisor = recepcion.emisor.Identificacion_Tipo,
@@ -2335,7 +2335,7 @@ namespace Facturador
                             identificacionReceptor = recepcion.receptor.Identificacion_Numero,
                             usuarioAPI = Datos.configuracion.LlaveCriptografica.UsuarioEnvio,
                             claveAPI = Datos.configuracion.LlaveCriptografica.ContrasenaEnvio,
-                            contenidoXml = XMLEnBase64,
+                            contenidoXml = contenidoXmlFirmado,
                             logoBase64 = logo_base64
                         };
 
@@ -2356,16 +2356,16 @@ namespace Facturador
 
                         using (MemoryStream memoryStream = new MemoryStream())
                         {
-                            byte[] buffer2 = new byte[4096];
+                            byte[] bufferRespuesta = new byte[4096];
                             try
                             {
                                 int bytesRead;
                                 // Reads until the server closes, so a reply in several segments
                                 // arrives whole. An IOException, a read timeout included, is
                                 // reported, and whatever arrived is still examined below.
-                                while ((bytesRead = stream.Read(buffer2, 0, buffer2.Length)) > 0)
+                                while ((bytesRead = stream.Read(bufferRespuesta, 0, bufferRespuesta.Length)) > 0)
                                 {
-                                    memoryStream.Write(buffer2, 0, bytesRead);
+                                    memoryStream.Write(bufferRespuesta, 0, bytesRead);
                                 }
                             }
                             catch (IOException exc)
@@ -2381,15 +2381,15 @@ namespace Facturador
                             // returns before the consecutive is recorded or the balance lowered.
                             if (receivedData.Contains("\"ind-estado\":\"aceptado\""))
                             {
-                                data = "aceptado";
+                                estado = "aceptado";
                             }
                             else if (receivedData.Contains("\"ind-estado\":\"rechazado\""))
                             {
-                                data = "rechazado";
+                                estado = "rechazado";
                             }
                             else if (receivedData.Contains("\"ind-estado\":\"procesando\""))
                             {
-                                data = "pendiente";
+                                estado = "pendiente";
                             }
                             else
                             {
@@ -2399,14 +2399,14 @@ namespace Facturador
                                 return;
                             }
 
-                            if (string.Equals(data, "aceptado", StringComparison.OrdinalIgnoreCase))
+                            if (string.Equals(estado, "aceptado", StringComparison.OrdinalIgnoreCase))
                             {
                                 panelAceptacion.BackColor = Color.MediumSeaGreen;
                                 labelProceso.BackColor = Color.MediumSeaGreen;
                                 labelConsecutivo.BackColor = Color.MediumSeaGreen;
                                 labelProceso.Text = "Estado: Aceptado";
                             }
-                            else if (string.Equals(data, "rechazado", StringComparison.OrdinalIgnoreCase))
+                            else if (string.Equals(estado, "rechazado", StringComparison.OrdinalIgnoreCase))
                             {
                                 panelAceptacion.BackColor = Color.Coral;
                                 labelProceso.BackColor = Color.Coral;
@@ -2461,7 +2461,7 @@ namespace Facturador
                 // Unlike the other catches, this one does not return, so the shared other charges
                 // below are still cleared.
                 Funciones.EnviarErrorCliente(E);
-                MessageBox.Show("La factura fue procesada por el Ministerio de Hacienda y tiene estado de: "+data+", pero no se pudo guardar la copia local.\n\n"+
+                MessageBox.Show("La factura fue procesada por el Ministerio de Hacienda y tiene estado de: "+estado+", pero no se pudo guardar la copia local.\n\n"+
                     "Verifique permisos de carpeta o contacte soporte.\nDetalle: "+E.Message, "Error al guardar archivo", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
             }
