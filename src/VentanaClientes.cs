@@ -506,7 +506,7 @@ namespace Facturador
                             comboBoxBarrio.Items.Add(barrio);
                         // Slot 3 ends up holding the barrio code of the last matching row whose
                         // code fits in a byte, not the code of the selected neighbourhood.
-                        if (byte.TryParse(codigoBarrio, out byte distritoCode)) ubicacionesReceptor[3] = distritoCode;
+                        if (byte.TryParse(codigoBarrio, out byte barrioCode)) ubicacionesReceptor[3] = barrioCode;
                     }
 
                 }

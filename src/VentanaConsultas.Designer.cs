@@ -271,7 +271,7 @@ namespace Facturador
             this.buttonDescargaPDF.Text = "Descargar PDF seleccionado";
             this.buttonDescargaPDF.UseVisualStyleBackColor = true;
             this.buttonDescargaPDF.Click += new System.EventHandler(this.buttonDescargaPDF_Click);
-            this.buttonDescargaPDF.MouseLeave += new System.EventHandler(this.buttonDescargaPDF_Leave);
+            this.buttonDescargaPDF.MouseLeave += new System.EventHandler(this.buttonDescargaPDF_MouseLeave);
             this.buttonDescargaPDF.MouseMove += new System.Windows.Forms.MouseEventHandler(this.buttonDescargaPDF_MouseMove);
             // 
             // dataGridViewConsultas

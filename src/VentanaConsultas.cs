@@ -652,11 +652,10 @@ namespace Facturador
         }
 
         /// <summary>
-        /// Wired to MouseLeave in InitializeComponent despite the Leave in its name; every button
-        /// uses the same pair, restoring its colour on leave and highlighting it on move through
-        /// Funciones.
+        /// Every button uses the same pair, restoring its colour on leave and highlighting it on
+        /// move through Funciones.
         /// </summary>
-        private void buttonDescargaPDF_Leave(object sender, EventArgs e)
+        private void buttonDescargaPDF_MouseLeave(object sender, EventArgs e)
         {
             Funciones.RestaurarColorBoton(buttonDescargaPDF);
         }
@@ -989,11 +988,11 @@ namespace Facturador
                     string montoTotal = (string)linea.Element(ns + "MontoTotal");
                     string montoDescuento = "0.00";
                     string subTotal = (string)linea.Element(ns + "SubTotal");
-                    string codigoTarifaIVA;
+                    string descripcionTarifaIVA;
                     string tarifaIVA = (string)linea.Element(ns + "Impuesto")?.Element(ns + "CodigoTarifaIVA") ?? "";
                     // The XML tariff code is replaced by its value from Datos.codigoTarifaIVA;
                     // unknown or missing codes become "".
-                    tarifaIVA = Datos.codigoTarifaIVA.TryGetValue(tarifaIVA, out codigoTarifaIVA) ? codigoTarifaIVA : "";
+                    tarifaIVA = Datos.codigoTarifaIVA.TryGetValue(tarifaIVA, out descripcionTarifaIVA) ? descripcionTarifaIVA : "";
                     string montoImpuesto = (string)linea.Element(ns + "Impuesto")?.Element(ns + "Monto");
                     string baseImponible = (string)linea.Element(ns + "BaseImponible") ?? "";
                     string tipoDocumentoEXO = (string)linea.Element(ns + "Impuesto")?.Element(ns + "Exoneracion")?.Element(ns + "TipoDocumentoEX1") ?? "";
