@@ -179,7 +179,7 @@ namespace Facturador
         /// </summary>
         public static void BotonEnUso(Button boton, Form formulario)
         {
-            foreach (Button otro in Botones((Control)formulario ?? boton.Parent))
+            foreach (Button otro in Botones(formulario ?? boton.Parent))
             {
                 if (otro != boton && otro.Parent == boton.Parent) RestaurarColorBoton(otro);
             }
