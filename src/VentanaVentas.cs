@@ -1039,9 +1039,9 @@ namespace Facturador
         #region Métodos para leer Excel
         /// <summary>
         /// Adds a grid row by position. Rows.Add receives every parameter except impuestoMonto and
-        /// baseImponible, in the column order of ConfigurarGrid. descuento therefore lands in
-        /// Descuento, subTotalNeto in SubtotalNeto, impuestoTarifa in TarifaIVA and exoneracion
-        /// in the Exonerar checkbox.
+        /// baseImponible, in the column order of ConfigurarGrid, so descuento lands in Descuento,
+        /// subTotalNeto in SubtotalNeto, impuestoTarifa in TarifaIVA and exoneracion in the
+        /// Exonerar checkbox.
         /// </summary>
         public void AgregarFilaFactura
 
