@@ -499,14 +499,13 @@ namespace Facturador
                 AgregarNodo(docXML, impuesto, "Monto", impuestoMonto.ToString("0.00000", System.Globalization.CultureInfo.InvariantCulture));
                 lineaDetalle.AppendChild(impuesto);
 
-                // ManejarExoneracion is called with this line's row, linea − 1, and opens the
-                // exoneration dialog again only for a row whose Exonerar box is checked. The type,
-                // number, institution, percentage, article and clause are then read from that row.
-                // The date comes from fila, and MontoExoneracion uses the amount read before the
-                // dialog.
+                // ManejarExoneracion is called with linea and opens the exoneration dialog again
+                // only for a row whose Exonerar box is checked. The type, number, institution,
+                // percentage, article and clause are then read from grid row linea − 1. The date
+                // comes from fila, and MontoExoneracion uses the amount read before the dialog.
                 if (exoneracion)
                 {
-                    ManejarExoneracion(linea - 1);
+                    ManejarExoneracion(linea);
                     string tipoExoneracionSel = dGVFilasFactura.Rows[linea - 1]?.Cells["TipoExoneracion"]?.Value?.ToString() ?? "";
                     string institucionSel      = dGVFilasFactura.Rows[linea - 1]?.Cells["Institucion"]?.Value?.ToString() ?? "";
                     string numeroDocSel        = dGVFilasFactura.Rows[linea - 1]?.Cells["NumeroDocumento"]?.Value?.ToString() ?? "";

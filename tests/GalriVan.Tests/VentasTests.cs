@@ -74,8 +74,8 @@ namespace GalriVan.Tests
                 Assert.Equal("38,880.00", Ui.Control<TextBox>(ventas, "textBoxTotal").Text);
 
                 Assert.Equal("Estado: Aceptado", Flujo.Procesar(ventas));
-                // Building the line asks again for the exoneration of that same line.
-                Assert.Equal(new[] { "36000.00000", "36000.00000" }, montos);
+                // Only ticking the box opens the dialog; Procesar does not ask again.
+                Assert.Equal(new[] { "36000.00000" }, montos);
                 XmlDocument firmado = Firmado(ventas);
                 XmlElement exoneracion = (XmlElement)firmado.GetElementsByTagName("Exoneracion").Cast<XmlNode>().Single();
                 Assert.Equal("5", exoneracion["TarifaExonerada"].InnerText);
